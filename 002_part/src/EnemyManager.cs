@@ -285,7 +285,7 @@ public class EnemyManager : MonoBehaviour
 
 		}
 		
-		else if(GamePlayManager.m_Hacked == GamePlayManager.HACKME.NONE && !m_GamePlayManager.GetGameInfoScreenActive() && !m_GamePlayManager.GetLevelObjective())
+		else if(GamePlayManager.m_Hacked == GamePlayManager.HACKME.CHEATME && !m_GamePlayManager.GetGameInfoScreenActive() && !m_GamePlayManager.GetLevelObjective())
 		{
 			m_NumberOfLevel = GUIManager.GetLevel();
 			m_NumberOfStage = GUIManager.GetStage();
