@@ -168,12 +168,14 @@ public static class Scenes
 	static GameObject Formation<T>(string a_Name, string a_Enemy, int a_Count) where T : Component
 	{
 		GameObject _formation = Make(a_Name, null);
+		_formation.tag = "Formation";
 		_formation.AddComponent<T>();
 		_formation.AddComponent<EnemyDestroyed>();
 		_formation.AddComponent<DestroyEnemyMobFormation>().m_thisGameObject = _formation.transform;
 		for(int i = 0; i < a_Count; i++)
 		{
 			GameObject _ship = At(Make(a_Enemy, _formation), (i - (a_Count - 1) * 0.5f) * 3f, 0f, 0f);
+			_ship.tag = "Enemy";
 			_ship.AddComponent<EnemyFormation>().m_NameOfenemy = a_Enemy;
 			Shape(_ship, 1.5f, LAYER_ENEMY);
 			Blank(_ship);

@@ -75,6 +75,14 @@ static class Launch
 		return _facts;
 	}
 
+	/// <summary>Runs frames until a_Done holds, for at most a_Seconds of game time.</summary>
+	public static void Until(Func<bool> a_Done, float a_Seconds)
+	{
+		for(int i = 0; !a_Done() && i < a_Seconds / Time.fixedDeltaTime; i++)
+			Host.RunFrame();
+		Assert.True(a_Done());
+	}
+
 	public static void NoScriptFailed()
 	{
 		Assert.Empty(Host.m_Exceptions);

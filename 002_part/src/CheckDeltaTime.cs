@@ -23,6 +23,7 @@ public class CheckDeltaTime : MonoBehaviour
 	{
 		Debug.Log("::::::::::::START ::::::::");
 		m_Counter = CheckDeltaTime.Counter.RUNNING;
+		m_StartTime = Time.time;
 	}
 
 
@@ -41,8 +42,7 @@ public class CheckDeltaTime : MonoBehaviour
 		{
 		case  CheckDeltaTime.Counter.RUNNING:
 			
-			// RUNNING does not reset m_StartTime, so the count runs from whatever m_StartTime
-			// already holds.
+			// RUNNING does not reset m_StartTime, so the count runs from the time Start recorded.
 			Running();
 			Debug.Log(":::::::::::::Counter.RUNNING::::::::::::::::::::");
 			break;	

@@ -332,6 +332,7 @@ public class InGameMenu : MonoBehaviour
         {
             m_ActivateGuiManager.SetActive(true);
             m_PanelScreen.SetActiveRecursively(true);
+            Pause.SetPause(false);
         }
         GUIManager.SetLevel(tempLevel);
         GUIManager.SetStage(tempStage);
@@ -341,12 +342,12 @@ public class InGameMenu : MonoBehaviour
     {
         Debug.Log("::::GUIManager.GetLevel():::SwitchingIntoGame: DEFAULT:" + GUIManager.GetLevel());
         GamePlayManager.SetGameState(GamePlayManager.GameStates.DEFAULT);
+        m_GamePlayManager.SetLevelObjective(false);
+        Pause.SetPause(false);
         m_ActivateGuiManager.SetActive(true);
 
         m_PanelScreen.SetActiveRecursively(true);
-        // This indexes with the level itself, not level minus 1 as the other callers do. With
-        // level 2 it opens m_LevelObjective[2].
-        currentObj = m_LevelObjective[GUIManager.GetLevel()];
+        currentObj = m_LevelObjective[GUIManager.GetLevel() - 1];
         
         PanelActiveDeactive(m_PanelScreen, currentObj);
         
@@ -357,6 +358,8 @@ public class InGameMenu : MonoBehaviour
     {
         Debug.Log("::::GUIManager.GetLevel():::SwitchingIntoGame: GAMEINFOINACTIVE:" + GUIManager.GetLevel());
         GamePlayManager.SetGameState(GamePlayManager.GameStates.GAMEINFOINACTIVE);
+        m_GamePlayManager.SetLevelObjective(false);
+        Pause.SetPause(false);
         m_ActivateGuiManager.SetActive(true);
         m_PanelScreen.SetActiveRecursively(true);
         currentObj = m_LevelObjective[GUIManager.GetLevel() - 1];

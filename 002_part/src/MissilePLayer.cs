@@ -38,6 +38,7 @@ public class MissilePLayer : MonoBehaviour {
 		
 		GameObject explosionGO = Instantiate(m_Explosion, contact.point, rotation) as GameObject;
 		explosionGO.transform.parent = this.gameObject.transform;
+		a_Collider.gameObject.SendMessageUpwards("ApplyDamageEnemy", m_Damage, SendMessageOptions.DontRequireReceiver);
 		
 		Kill ();
 	}

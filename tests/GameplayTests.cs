@@ -1,0 +1,213 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class GameplayTests
+{
+	/// <summary>Launches, opens GameLevel and waits out the level objective: the game is on.</summary>
+	static void Play(params string[] a_Prefs)
+	{
+		Launch.Fresh(Launch.NewPrefs(a_Prefs));
+		Launch.Do("scene GameLevel", "click OnSkipClicked", "run 6");
+	}
+
+	static List<GameObject> Enemies()
+	{
+		return new List<GameObject>(GameObject.FindGameObjectsWithTag("Enemy"));
+	}
+
+	static int Formations()
+	{
+		return GameObject.FindGameObjectsWithTag("Formation").Length;
+	}
+
+	[Fact]
+	public void ALevelStartsPausedOnTheInfoScreenThenShowsItsObjectiveForFiveSeconds()
+	{
+		Launch.Fresh(Launch.NewPrefs("LevelAt=2", "StageAt=1", "StarPoints=250"));
+		Dictionary<string, string> _state = Launch.Do("scene GameLevel", "state");
+		Assert.Equal("GAMEINFOACTIVE", _state["game state"]);
+		Assert.Equal("true", _state["paused"]);
+		Assert.Equal("MainMenuPanel, GameInfoScreen", _state["panels"]);
+		Assert.Equal("2", _state["level"]);
+		Assert.Equal("250", _state["score"]);
+		Assert.Equal("Skybox2", RenderSettings.skybox.name);
+
+		_state = Launch.Do("run 10", "click OnSkipClicked", "run 4.5", "state");
+		Assert.Equal("MainMenuPanel, LevelObjective2", _state["panels"]);
+		Assert.Equal("true", _state["paused"]);
+
+		_state = Launch.Do("run 1", "state");
+		Assert.Equal("MainMenuPanel, PanelScreen", _state["panels"]);
+		Assert.Equal("false", _state["paused"]);
+		Assert.Equal("3 : 00", _state["clock"]);
+		Launch.NoScriptFailed();
+	}
+
+	[Fact]
+	public void ALaterStageSkipsStraightIntoPlay()
+	{
+		Launch.Fresh(Launch.NewPrefs("LevelAt=3", "StageAt=4"));
+		Dictionary<string, string> _state = Launch.Do("scene GameLevel", "click OnSkipClicked", "run 0.1", "state");
+		Assert.Equal("MainMenuPanel, PanelScreen", _state["panels"]);
+		Assert.Equal("false", _state["paused"]);
+		Assert.Equal("4", _state["stage"]);
+	}
+
+	[Fact]
+	public void EnteringFromTheObjectiveWorksOnTheLastLevel()
+	{
+		Launch.Fresh(Launch.NewPrefs("LevelAt=5", "StageAt=1"));
+		Launch.Do("scene GameLevel");
+		GameObject.Find("InGame").GetComponent<InGameMenu>().m_InGameLevelObjectiveEnabled = true;
+		Dictionary<string, string> _state = Launch.Do("click OnSkipClicked", "run 6", "state");
+		Assert.Equal("MainMenuPanel, PanelScreen", _state["panels"]);
+		Assert.Equal("false", _state["paused"]);
+		Launch.NoScriptFailed();
+	}
+
+	[Fact]
+	public void WavesOfTheStageSpawnAndFlyIntoTheRegion()
+	{
+		Play();
+		Assert.Equal(2, GUIManager.GetWave());
+		Assert.Equal(6, EnemyManager.GetNumberOfEnemies());
+		Assert.Equal("1", GameObject.FindGameObjectWithTag("Wave").GetComponent<UILabel>().text);
+		Assert.Equal(2, Formations());
+		foreach(GameObject go in GameObject.FindGameObjectsWithTag("Formation"))
+			Assert.Equal(30f, go.transform.position.z, 3);
+
+		Vector3 _region = GameObject.Find("Region").transform.position;
+		Launch.Do("run 4");
+		List<GameObject> _enemies = Enemies();
+		Assert.Equal(6, _enemies.Count);
+		foreach(GameObject enemy in _enemies)
+			Assert.True(Vector3.Distance(enemy.transform.position, _region) < 2f);
+	}
+
+	[Fact]
+	public void RocketsFlyAlongTheCameraAndAKillScoresItsStarPoints()
+	{
+		Play();
+		Launch.Do("mouse 4 2", "press FireButton");
+		Launch.Until(() => GameObject.Find("Rocket(Clone)") != null, 1f);
+		Rigidbody _rocket = GameObject.Find("Rocket(Clone)").rigidbody;
+		Assert.True(Vector3.Distance(_rocket.velocity.normalized, Camera.main.transform.forward) < 1e-3f);
+
+		Launch.Until(() => EnemyManager.m_EnemiesDestroyed > 0, 10f);
+		Assert.Equal(50, GUIManager.GetScore());
+		Assert.Equal(5, Enemies().Count);
+		Launch.NoScriptFailed();
+	}
+
+	[Fact]
+	public void TheStageIsWonOnlyWhenEverySpawnedEnemyIsDestroyed()
+	{
+		Play();
+		List<GameObject> _enemies = Enemies();
+		for(int i = 0; i < _enemies.Count - 1; i++)
+			_enemies[i].SendMessage("ApplyDamageEnemy", 100f);
+		Dictionary<string, string> _state = Launch.Do("run 1", "state");
+		Assert.Equal("5", _state["enemies destroyed"]);
+		Assert.DoesNotContain("YouWon", _state["panels"]);
+		Assert.Equal(1, Formations());
+
+		_enemies[_enemies.Count - 1].SendMessage("ApplyDamageEnemy", 100f);
+		_state = Launch.Do("run 1", "state");
+		Assert.Equal("MainMenuPanel, YouWon", _state["panels"]);
+		Assert.Equal(0, Formations());
+	}
+
+	[Fact]
+	public void ClearingAStageByFireShowsTheWinPanelAndSavesTheScore()
+	{
+		Play("StarPoints=40");
+		Dictionary<string, string> _state = Launch.Do("press FireButton", "run 10", "release FireButton", "state");
+		Assert.Equal("MainMenuPanel, YouWon", _state["panels"]);
+		Assert.Equal("true", _state["paused"]);
+		Assert.Equal("340", _state["score"]);
+		Assert.Equal("level 1, stage 1, star points 340", _state["saved progress"]);
+		Assert.False(GameObject.FindGameObjectWithTag("ShootFrom").GetComponent<MissileLauncher>().m_FireMissile);
+		Launch.NoScriptFailed();
+	}
+
+	[Fact]
+	public void EnemyRocketsHitThePlayer()
+	{
+		Play();
+		Launch.Do("run 1");
+		Assert.NotNull(GameObject.Find("RocketEnemy(Clone)"));
+		Assert.True(GameObject.Find("RocketEnemy(Clone)").rigidbody.velocity.z < 0f);
+		Assert.True(GUIManager.GetHealth() < 100);
+		Assert.True(Player.GetAlert());
+	}
+
+	[Fact]
+	public void TheCentreRayLocksAnEnemyAndEnemiesOutOfViewRaiseAlerts()
+	{
+		Play();
+		Launch.Do("run 2");
+		Camera _camera = Camera.main;
+		RaycastHit _hit;
+		Assert.True(Physics.Raycast(_camera.ScreenPointToRay(new Vector3(Screen.width / 2f, Screen.height / 2f, 0f)), out _hit, 500f, 1 << 11));
+		foreach(GameObject enemy in Enemies())
+			Assert.Equal(enemy == _hit.collider.gameObject, enemy.GetComponentInChildren<EnemyHud>().m_Active);
+
+		Player _player = GameObject.FindGameObjectWithTag("Turret").GetComponent<Player>();
+		_player.m_LeftAlert.SetActive(false);
+		Launch.Do("mouse 40 0", "run 0.1");
+		Assert.True(_player.m_LeftAlert.activeSelf);
+		Assert.False(Enemies().Exists(e => e.GetComponentInChildren<EnemyHud>().m_Active));
+	}
+
+	[Fact]
+	public void TheRoundClockCountsDownFromThreeMinutes()
+	{
+		Play();
+		Assert.Equal("3 : 00", Launch.Do("state")["clock"]);
+		Assert.Equal("2 : 58", Launch.Do("run 1.5", "state")["clock"]);
+		Assert.Equal("1 : 05", Launch.Do("run 113", "state")["clock"]);
+	}
+
+	[Fact]
+	public void TheClockRunningOutLosesTheStageAndSavesIt()
+	{
+		Play("StarPoints=70");
+		Dictionary<string, string> _state = Launch.Do("run 180", "state");
+		Assert.Equal("MainMenuPanel, YouLost", _state["panels"]);
+		Assert.Equal("true", _state["paused"]);
+		Assert.Equal("level 1, stage 1, star points 70", _state["saved progress"]);
+		Assert.StartsWith("session started, last event You LOST", _state["analytics"]);
+		Assert.True(EnemyManager.m_ChangeStage);
+		Assert.False(CountDownTimer.m_ActivateChangeLevel);
+	}
+
+	[Fact]
+	public void TheClockRunningOutOnTheFifthStageLosesAndAllowsTheLevelChange()
+	{
+		Play("LevelAt=2", "StageAt=5");
+		Dictionary<string, string> _state = Launch.Do("run 180", "state");
+		Assert.Equal("MainMenuPanel, YouLost", _state["panels"]);
+		Assert.True(EnemyManager.m_ChangeStageToOne);
+		Assert.True(CountDownTimer.m_ActivateChangeLevel);
+	}
+
+	[Fact]
+	public void ClearingLevelFiveStageTwoEndsTheGameAndReturnsToTheMenuTwentySecondsLater()
+	{
+		Launch.Fresh(Launch.NewPrefs("LevelAt=5", "StageAt=2"));
+		Dictionary<string, string> _state = Launch.Do("scene GameLevel", "state");
+		Assert.Equal("1", _state["level"]);
+		Launch.Do("click OnSkipClicked", "run 0.1", "press FireButton");
+		Launch.Until(() => GamePlayManager.m_GameStates == GamePlayManager.GameStates.GAMEOVER, 20f);
+		float _over = Time.time;
+		_state = Launch.Do("state");
+		Assert.Contains("GameOverBG", _state["panels"]);
+		Assert.Equal("level 1, stage 1, star points 300", _state["saved progress"]);
+
+		Launch.Until(() => Application.loadedLevelName == "Manager", 30f);
+		Assert.Equal(20f, Time.time - _over, 0);
+		Assert.Equal("MainMenuPanel", Launch.Do("state")["panels"]);
+		Launch.NoScriptFailed();
+	}
+}
