@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// The typed commands of the start. Each input (key, click, press, release, type, mouse, apppause)
-/// is delivered and then one frame runs, as the device would deliver it inside a frame.
+/// is handed to the device and then one frame runs, in which the game receives it.
 /// </summary>
 public static class Commands
 {
@@ -50,14 +50,14 @@ public static class Commands
 			Host.RunFrame();
 			break;
 		case "click":
-			GameObject _button = GameObject.Find(_argument);
-			if(_button == null || _button.GetComponent<UIButtonMessage>() == null)
+			GameObject _button = Button(_argument);
+			if(_button == null)
 			{
 				_refused = "no button " + _argument + " is showing";
 				break;
 			}
 			UIInput.m_SoundActive = false;
-			_button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			TouchInput.Deliver(_button, "OnClick", null);
 			Host.RunFrame();
 			break;
 		case "press":
@@ -68,7 +68,7 @@ public static class Commands
 				_refused = "nothing named " + _argument + " is showing";
 				break;
 			}
-			_pressed.SendMessage("OnPress", _words[0] == "press", SendMessageOptions.DontRequireReceiver);
+			TouchInput.Deliver(_pressed, "OnPress", _words[0] == "press");
 			Host.RunFrame();
 			break;
 		case "type":
@@ -111,6 +111,26 @@ public static class Commands
 			a_Output.WriteLine(_refused);
 		}
 		return !Host.m_QuitRequested;
+	}
+
+	/// <summary>The showing button of that name: buttons sit on the panels.</summary>
+	static GameObject Button(string a_Name)
+	{
+		foreach(GameObject panel in Scenes.m_Panels)
+		{
+			if(panel == null || !panel.activeInHierarchy)
+			{
+				continue;
+			}
+			foreach(UIButtonMessage button in panel.GetComponentsInChildren<UIButtonMessage>())
+			{
+				if(button.name == a_Name)
+				{
+					return button.gameObject;
+				}
+			}
+		}
+		return null;
 	}
 
 	/// <summary>One "name: value" line a fact.</summary>

@@ -222,6 +222,7 @@ public static class Scenes
 
 		Make("Progress", null).AddComponent<SavingGameProgressionManager>();
 		Make("HighScores", null).AddComponent<HighScoreManager>();
+		Make("TouchInput", null).AddComponent<TouchInput>();
 	}
 
 	static GameObject BuildMainMenu()
@@ -334,12 +335,12 @@ public static class Scenes
 		_menu.m_YouWon = Panel("YouWon", _inGame, _inGame, false, "YouWon", "ContinueInLostClicked", "OnHangerClickedFromYouWon", "RetreatClickedInWin");
 		_menu.m_YouWon.tag = "YouWonv1.0.1";
 		Submit("SubmitClickedInYouWon", _menu.m_YouWon, _inGame);
-		_menu.m_YouLost = Panel("YouLost", _inGame, _inGame, false, "YouLost", "OnHangerClickedFromYouLost", "RetreatClickedInLost");
+		_menu.m_YouLost = Panel("YouLost", _inGame, _inGame, false, "YouLost", "RetryInRetry", "OnHangerClickedFromYouLost", "RetreatClickedInLost");
 		_menu.m_YouLost.tag = "YouLostv1.0.1";
 		Submit("SubmitClickedInYouLost", _menu.m_YouLost, _inGame);
-		_menu.m_RetryQuit = Panel("RetryQuit", _inGame, _inGame, false, "RetryInRetry", "QuitInRetry");
-		_menu.m_ContinueQuit = Panel("ContinueQuit", _inGame, _inGame, false, "ContinueInWonClicked", "QuitInWonClicked", "QuitInLostClicked");
-		_menu.m_ConfirmationMessage = Panel("ConfirmationMessage", _inGame, _inGame, false, "YesClickedInConfirmation", "noClickedInConfirmation");
+		_menu.m_RetryQuit = Panel("RetryQuit", _inGame, _inGame, false, "QuitInRetry");
+		_menu.m_ContinueQuit = Panel("ContinueQuit", _inGame, _inGame, false, "QuitInWonClicked", "QuitInLostClicked");
+		_menu.m_ConfirmationMessage = Panel("ConfirmationMessage", _inGame, _inGame, false, "YesClickedInConfirmation", "noClickedInConfirmation", "ContinueInWonClicked");
 		_menu.m_ConfirmationMessageWin = Panel("ConfirmationMessageWin", _inGame, _inGame, false, "YesClickedInConfirmationWin", "noClickedInConfirmationWin");
 		_menu.m_ConfirmationMessageLost = Panel("ConfirmationMessageLost", _inGame, _inGame, false, "YesClickedInConfirmationLost", "noClickedInConfirmationLost");
 		_menu.m_Input = Panel("Input", _inGame, _inGame, false, "SubmitName");
@@ -367,6 +368,7 @@ public static class Scenes
 		_gui.SetActive(false);
 		_menu.m_ActivateGuiManager = _gui;
 
+		Make("TouchInput", null).AddComponent<TouchInput>();
 		GamePlayManager _gamePlay = Tagged<GamePlayManager>("GamePlayManager", "GamePlayManager");
 		_gamePlay.m_LevelMaterials = m_Skyboxes;
 		_gamePlay.m_WinPanelToActivate = _menu.m_YouWon;

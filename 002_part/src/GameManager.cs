@@ -77,6 +77,7 @@ public class GameManager : MonoBehaviour
 	void Start ()
 	{
 		m_States=States.Logo1;
+		m_ActivateDeiceBackAtMainMenuPanel=true;
 
 		Debug.Log("Inside GameManager");
 		m_ActivateExitDeviceBack=false;
@@ -198,6 +199,8 @@ public class GameManager : MonoBehaviour
 			_tempSoundEnabled=2;
 			PlayerPrefs.SetInt("SoundEnabled",_tempSoundEnabled);
 		}
+		SetSoundEnabled(_tempSoundEnabled);
+		SetSoundActive(_tempSoundEnabled==2);
 
 		
 		// The stored value and the in-game sensitivity differ: sensitivity = stored*2+0.5 when

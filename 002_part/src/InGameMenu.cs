@@ -184,15 +184,14 @@ public class InGameMenu : MonoBehaviour
                             setButtonTarget(m_PanelScreen);
 						}
 						
-                        // Both branches set m_IsPaused to true, so a back press never clears the
-                        // pause flag here.
+                        // The press toggles the pause flag.
                         if (!Pause.GetPause())
                         {
                         Pause.m_IsPaused = true;
                         }
                         else
                         {
-                        Pause.m_IsPaused = true;
+                        Pause.m_IsPaused = false;
                         }
                     }
                     else
@@ -212,7 +211,7 @@ public class InGameMenu : MonoBehaviour
                     }
                     else
                     {
-                        Pause.m_IsPaused = true;
+                        Pause.m_IsPaused = false;
 			
 			
                     }
@@ -461,7 +460,7 @@ public class InGameMenu : MonoBehaviour
         }
         else
         {
-            Pause.m_IsPaused = true;
+            Pause.m_IsPaused = false;
         }
         m_BackKeyIsPressed = false;
         currentObj = m_PauseScreen;
