@@ -4,13 +4,6 @@ using Xunit;
 
 public class GameplayTests
 {
-	/// <summary>Launches, opens GameLevel and waits out the level objective: the game is on.</summary>
-	static void Play(params string[] a_Prefs)
-	{
-		Launch.Fresh(Launch.NewPrefs(a_Prefs));
-		Launch.Do("scene GameLevel", "click OnSkipClicked", "run 6");
-	}
-
 	static List<GameObject> Enemies()
 	{
 		return new List<GameObject>(GameObject.FindGameObjectsWithTag("Enemy"));
@@ -69,7 +62,7 @@ public class GameplayTests
 	[Fact]
 	public void WavesOfTheStageSpawnAndFlyIntoTheRegion()
 	{
-		Play();
+		Launch.Play();
 		Assert.Equal(2, GUIManager.GetWave());
 		Assert.Equal(6, EnemyManager.GetNumberOfEnemies());
 		Assert.Equal("1", GameObject.FindGameObjectWithTag("Wave").GetComponent<UILabel>().text);
@@ -88,11 +81,11 @@ public class GameplayTests
 	[Fact]
 	public void RocketsFlyAlongTheCameraAndAKillScoresItsStarPoints()
 	{
-		Play();
+		Launch.Play();
 		Launch.Do("mouse 4 2", "press FireButton");
 		Launch.Until(() => GameObject.Find("Rocket(Clone)") != null, 1f);
 		Rigidbody _rocket = GameObject.Find("Rocket(Clone)").rigidbody;
-		Assert.True(Vector3.Distance(_rocket.velocity.normalized, Camera.main.transform.forward) < 1e-3f);
+		Assert.True(Vector3.Distance(_rocket.velocity.normalized, Camera.main.transform.TransformDirection(Vector3.forward)) < 1e-3f);
 
 		Launch.Until(() => EnemyManager.m_EnemiesDestroyed > 0, 10f);
 		Assert.Equal(50, GUIManager.GetScore());
@@ -103,7 +96,7 @@ public class GameplayTests
 	[Fact]
 	public void TheStageIsWonOnlyWhenEverySpawnedEnemyIsDestroyed()
 	{
-		Play();
+		Launch.Play();
 		List<GameObject> _enemies = Enemies();
 		for(int i = 0; i < _enemies.Count - 1; i++)
 			_enemies[i].SendMessage("ApplyDamageEnemy", 100f);
@@ -121,8 +114,7 @@ public class GameplayTests
 	[Fact]
 	public void ClearingAStageByFireShowsTheWinPanelAndSavesTheScore()
 	{
-		Play("StarPoints=40");
-		Dictionary<string, string> _state = Launch.Do("press FireButton", "run 10", "release FireButton", "state");
+		Dictionary<string, string> _state = Launch.Won("StarPoints=40");
 		Assert.Equal("MainMenuPanel, YouWon", _state["panels"]);
 		Assert.Equal("true", _state["paused"]);
 		Assert.Equal("340", _state["score"]);
@@ -134,7 +126,7 @@ public class GameplayTests
 	[Fact]
 	public void EnemyRocketsHitThePlayer()
 	{
-		Play();
+		Launch.Play();
 		Launch.Do("run 1");
 		Assert.NotNull(GameObject.Find("RocketEnemy(Clone)"));
 		Assert.True(GameObject.Find("RocketEnemy(Clone)").rigidbody.velocity.z < 0f);
@@ -145,7 +137,7 @@ public class GameplayTests
 	[Fact]
 	public void TheCentreRayLocksAnEnemyAndEnemiesOutOfViewRaiseAlerts()
 	{
-		Play();
+		Launch.Play();
 		Launch.Do("run 2");
 		Camera _camera = Camera.main;
 		RaycastHit _hit;
@@ -163,7 +155,7 @@ public class GameplayTests
 	[Fact]
 	public void TheRoundClockCountsDownFromThreeMinutes()
 	{
-		Play();
+		Launch.Play();
 		Assert.Equal("3 : 00", Launch.Do("state")["clock"]);
 		Assert.Equal("2 : 58", Launch.Do("run 1.5", "state")["clock"]);
 		Assert.Equal("1 : 05", Launch.Do("run 113", "state")["clock"]);
@@ -172,8 +164,7 @@ public class GameplayTests
 	[Fact]
 	public void TheClockRunningOutLosesTheStageAndSavesIt()
 	{
-		Play("StarPoints=70");
-		Dictionary<string, string> _state = Launch.Do("run 180", "state");
+		Dictionary<string, string> _state = Launch.Lost("StarPoints=70");
 		Assert.Equal("MainMenuPanel, YouLost", _state["panels"]);
 		Assert.Equal("true", _state["paused"]);
 		Assert.Equal("level 1, stage 1, star points 70", _state["saved progress"]);
@@ -185,8 +176,7 @@ public class GameplayTests
 	[Fact]
 	public void TheClockRunningOutOnTheFifthStageLosesAndAllowsTheLevelChange()
 	{
-		Play("LevelAt=2", "StageAt=5");
-		Dictionary<string, string> _state = Launch.Do("run 180", "state");
+		Dictionary<string, string> _state = Launch.Lost("LevelAt=2", "StageAt=5");
 		Assert.Equal("MainMenuPanel, YouLost", _state["panels"]);
 		Assert.True(EnemyManager.m_ChangeStageToOne);
 		Assert.True(CountDownTimer.m_ActivateChangeLevel);

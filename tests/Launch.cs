@@ -59,6 +59,27 @@ static class Launch
 		return a_Value;
 	}
 
+	/// <summary>A launch with those prefs lines, then GameLevel with its objective waited out: the game is on.</summary>
+	public static Dictionary<string, string> Play(params string[] a_Prefs)
+	{
+		Fresh(NewPrefs(a_Prefs));
+		return Do("scene GameLevel", "click OnSkipClicked", "run 6", "state");
+	}
+
+	/// <summary>Play, then fire for 10 s: the stage is won.</summary>
+	public static Dictionary<string, string> Won(params string[] a_Prefs)
+	{
+		Play(a_Prefs);
+		return Do("press FireButton", "run 10", "release FireButton", "state");
+	}
+
+	/// <summary>Play, then let the 3:00 clock run out: the stage is lost.</summary>
+	public static Dictionary<string, string> Lost(params string[] a_Prefs)
+	{
+		Play(a_Prefs);
+		return Do("run 180", "state");
+	}
+
 	/// <summary>Carries out the example's commands and returns the facts the last "state" printed.</summary>
 	public static Dictionary<string, string> Do(params string[] a_Commands)
 	{

@@ -5,24 +5,6 @@ using Xunit;
 
 public class MenuTests
 {
-	static Dictionary<string, string> Play(params string[] a_Prefs)
-	{
-		Launch.Fresh(Launch.NewPrefs(a_Prefs));
-		return Launch.Do("scene GameLevel", "click OnSkipClicked", "run 6", "state");
-	}
-
-	static Dictionary<string, string> Won(params string[] a_Prefs)
-	{
-		Play(a_Prefs);
-		return Launch.Do("press FireButton", "run 10", "release FireButton", "state");
-	}
-
-	static Dictionary<string, string> Lost()
-	{
-		Play();
-		return Launch.Do("run 180", "state");
-	}
-
 	[Fact]
 	public void TheBackKeyInTheMainMenuTogglesTheExitPanel()
 	{
@@ -34,7 +16,7 @@ public class MenuTests
 	[Fact]
 	public void PauseResumeHelpAndQuitFollowTheirButtonsAndTheBackKey()
 	{
-		Assert.Equal("MainMenuPanel, PanelScreen", Play()["panels"]);
+		Assert.Equal("MainMenuPanel, PanelScreen", Launch.Play()["panels"]);
 		Dictionary<string, string> _state = Launch.Do("click OnPauseCLick", "state");
 		Assert.Equal("MainMenuPanel, PauseScreen", _state["panels"]);
 		Assert.Equal("true", _state["paused"]);
@@ -62,22 +44,22 @@ public class MenuTests
 	[Fact]
 	public void TheWinMenusContinueToTheNextStageRetreatOrGoToTheHangar()
 	{
-		Won();
+		Launch.Won();
 		Assert.Equal("MainMenuPanel, ContinueQuit", Launch.Do("click YouWon", "state")["panels"]);
 
-		Won();
+		Launch.Won();
 		Dictionary<string, string> _state = Launch.Do("click ContinueInLostClicked", "run 0.1", "state");
 		Assert.Equal("MainMenuPanel, PanelScreen", _state["panels"]);
 		Assert.Equal("2", _state["stage"]);
 		Assert.Equal("100", _state["health"]);
 		Assert.Equal("level 1, stage 2, star points 300", _state["saved progress"]);
 
-		Won();
+		Launch.Won();
 		Assert.Equal("MainMenuPanel, ConfirmationMessageWin", Launch.Do("click RetreatClickedInWin", "state")["panels"]);
 		Assert.Equal("MainMenuPanel, YouWon", Launch.Do("click noClickedInConfirmationWin", "state")["panels"]);
 		Assert.Equal("Manager", Launch.Do("click RetreatClickedInWin", "click YesClickedInConfirmationWin", "state")["scene"]);
 
-		Won();
+		Launch.Won();
 		_state = Launch.Do("click OnHangerClickedFromYouWon", "state");
 		Assert.Equal("Manager", _state["scene"]);
 		Assert.Equal("MainMenuPanel, Buy", _state["panels"]);
@@ -88,7 +70,7 @@ public class MenuTests
 	[Fact]
 	public void AfterTheFifthStageContinueMovesToTheNextLevel()
 	{
-		Won("LevelAt=2", "StageAt=5");
+		Launch.Won("LevelAt=2", "StageAt=5");
 		Dictionary<string, string> _state = Launch.Do("click ContinueInLostClicked", "state");
 		Assert.Equal("3", _state["level"]);
 		Assert.Equal("1", _state["stage"]);
@@ -100,24 +82,24 @@ public class MenuTests
 	[Fact]
 	public void TheLoseMenusRetryQuitRetreatOrGoToTheHangar()
 	{
-		Assert.Equal("MainMenuPanel, YouLost", Lost()["panels"]);
+		Assert.Equal("MainMenuPanel, YouLost", Launch.Lost()["panels"]);
 		Assert.Equal("MainMenuPanel, RetryQuit", Launch.Do("click YouLost", "state")["panels"]);
 		Assert.Equal("MainMenuPanel, ConfirmationMessage", Launch.Do("click QuitInRetry", "state")["panels"]);
 		Assert.Equal("MainMenuPanel, Input", Launch.Do("click YesClickedInConfirmation", "state")["panels"]);
 
-		Lost();
+		Launch.Lost();
 		Dictionary<string, string> _state = Launch.Do("click RetryInRetry", "run 0.1", "state");
 		Assert.Equal("MainMenuPanel, PanelScreen", _state["panels"]);
 		Assert.Equal("100", _state["health"]);
 		Assert.Equal("3 : 00", _state["clock"]);
 		Assert.Equal("false", _state["paused"]);
 
-		Lost();
+		Launch.Lost();
 		Assert.Equal("MainMenuPanel, ConfirmationMessageLost", Launch.Do("click RetreatClickedInLost", "state")["panels"]);
 		Assert.Equal("MainMenuPanel, YouLost", Launch.Do("click noClickedInConfirmationLost", "state")["panels"]);
 		Assert.Equal("Manager", Launch.Do("click RetreatClickedInLost", "click YesClickedInConfirmationLost", "state")["scene"]);
 
-		Lost();
+		Launch.Lost();
 		_state = Launch.Do("click OnHangerClickedFromYouLost", "state");
 		Assert.Equal("Manager", _state["scene"]);
 		Assert.Equal("MainMenuPanel, Buy", _state["panels"]);
@@ -151,7 +133,7 @@ public class MenuTests
 	[Fact]
 	public void SubmittingWithNoScoreGoesStraightToTheMenu()
 	{
-		Lost();
+		Launch.Lost();
 		Assert.False(GameObject.Find("SubmitClickedInYouLost").GetComponent<UIButtonMessage>().enabled);
 		Dictionary<string, string> _state = Launch.Do("click YouLost", "click QuitInRetry", "click YesClickedInConfirmation", "type Ace", "click SubmitName", "state");
 		Assert.Equal("Manager", _state["scene"]);
@@ -163,7 +145,7 @@ public class MenuTests
 	[Fact]
 	public void TheDeviceInterruptOpensThePauseScreenInPlay()
 	{
-		Play();
+		Launch.Play();
 		Dictionary<string, string> _state = Launch.Do("apppause true", "apppause false", "state");
 		Assert.Equal("MainMenuPanel, PauseScreen", _state["panels"]);
 		Assert.Equal("true", _state["paused"]);
@@ -178,7 +160,7 @@ public class MenuTests
 		Launch.Fresh(Launch.NewPrefs());
 		Assert.Equal("MainMenuPanel, GameInfoScreen", Launch.Do("scene GameLevel", "key Escape", "apppause true", "state")["panels"]);
 		Assert.Equal("MainMenuPanel, LevelObjective1", Launch.Do("click OnSkipClicked", "key Escape", "apppause true", "state")["panels"]);
-		Won();
+		Launch.Won();
 		Assert.Equal("MainMenuPanel, YouWon", Launch.Do("key Escape", "apppause true", "state")["panels"]);
 	}
 
@@ -197,7 +179,7 @@ public class MenuTests
 	[Fact]
 	public void WithSoundOnTheGameSoundsPlayThroughSoundManager()
 	{
-		Play();
+		Launch.Play();
 		AudioSource _sound = GameObject.FindGameObjectWithTag("AudioManager").audio;
 		Launch.Do("press FireButton");
 		Launch.Until(() => _sound.clip != null && _sound.clip.name == "laser_gun", 1f);
@@ -212,7 +194,7 @@ public class MenuTests
 	[Fact]
 	public void WithSoundOffNoGameSoundPlays()
 	{
-		Won("SoundEnabled=1");
+		Launch.Won("SoundEnabled=1");
 		Assert.Null(GameObject.FindGameObjectWithTag("AudioManager").audio.clip);
 		Assert.Equal(1, PlayerPrefs.GetInt("SoundEnabled"));
 	}

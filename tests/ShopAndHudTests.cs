@@ -5,16 +5,10 @@ using Xunit;
 
 public class ShopAndHudTests
 {
-	static void Play(params string[] a_Prefs)
-	{
-		Launch.Fresh(Launch.NewPrefs(a_Prefs));
-		Launch.Do("scene GameLevel", "click OnSkipClicked", "run 6");
-	}
-
 	[Fact]
 	public void TheMouseTurnsTheCameraBySensitivityWithThePitchClamped()
 	{
-		Play("Sensitivity=2");
+		Launch.Play("Sensitivity=2");
 		Transform _camera = Camera.main.transform;
 		Launch.Do("mouse 10 4");
 		Assert.Equal(20f, _camera.localEulerAngles.y, 3);
@@ -28,8 +22,8 @@ public class ShopAndHudTests
 	[Fact]
 	public void TheHangarGreysTheShopRowsUpToTheSavedIds()
 	{
-		Play("PrimaryId=1", "SecondaryId=-1", "ShieldId=2");
-		Launch.Do("run 180", "click OnHangerClickedFromYouLost", "run 0.1");
+		Launch.Lost("PrimaryId=1", "SecondaryId=-1", "ShieldId=2");
+		Launch.Do("click OnHangerClickedFromYouLost", "run 0.1");
 
 		DisableMePrimary _primary = Object.FindObjectOfType(typeof(DisableMePrimary)) as DisableMePrimary;
 		Assert.Equal(new string[] { "100sp [EQUIPPED]", "200sp [EQUIPPED]", "" }, System.Array.ConvertAll(_primary._Test1, l => l.text));
@@ -66,7 +60,7 @@ public class ShopAndHudTests
 	[Fact]
 	public void ThePoolPrePopulatesHandsOutTakesBackAfterThreeSecondsAndReuses()
 	{
-		Play();
+		Launch.Play();
 		GameObjectPool _pool = (Object.FindObjectOfType(typeof(CentralController)) as CentralController).ballPool;
 		Assert.Equal(5, _pool.GetAvailableCount());
 		Assert.Equal(0, _pool.GetActiveCount());
@@ -110,7 +104,7 @@ public class ShopAndHudTests
 	[Fact]
 	public void ExplosionsAreRemovedWhenTheStageIsWon()
 	{
-		Play();
+		Launch.Play();
 		Launch.Do("press FireButton");
 		GamePlayManager _gamePlay = GameObject.FindGameObjectWithTag("GamePlayManager").GetComponent<GamePlayManager>();
 		bool _blast = false;
@@ -126,7 +120,7 @@ public class ShopAndHudTests
 	[Fact]
 	public void TheSmallHudHelpersKeepTheirPlaces()
 	{
-		Play();
+		Launch.Play();
 		GameObject _circle = GameObject.Find("InnerCircle");
 		_circle.transform.position = new Vector3(1f, 2f, 7f);
 		GUIText _debug = GameObject.Find("Debugging").guiText;

@@ -1,5 +1,5 @@
-// Stand-in for the Admob banner plug-in (not Admob): no ad is fetched or shown; it records whether
-// ads are enabled and whether the banner was last shown, and how often it was shown or hidden.
+// Stand-in for the Admob banner plug-in (not Admob): no ad is fetched or shown; it records that it was
+// set up, whether the banner was last shown, and how often it was shown or hidden.
 namespace Admob
 {
 	public class AdvertisementHandler
@@ -12,7 +12,6 @@ namespace Admob
 		public enum LevelOfDebug { NONE }
 
 		public static bool m_Instantiated;
-		public static bool m_Enabled;
 		public static bool m_Shown;
 		public static int m_ShowCount;
 		public static int m_HideCount;
@@ -24,12 +23,10 @@ namespace Admob
 
 		public static void EnableAds()
 		{
-			m_Enabled = true;
 		}
 
 		public static void DisableAds()
 		{
-			m_Enabled = false;
 		}
 
 		public static void ShowAds()

@@ -1,5 +1,5 @@
-// Stand-in for the PlayPhone MultiNet SDK (not PlayPhone, and no server): it records the session, the
-// button and the scores posted to it, and answers a leaderboard request from those scores. The game
+// Stand-in for the PlayPhone MultiNet SDK (not PlayPhone, and no server): it records whether the
+// button shows and the scores posted to it, and answers a leaderboard request from those scores. The game
 // secret is not rebuilt from its parts.
 using System.Collections.Generic;
 
@@ -7,10 +7,7 @@ namespace PlayPhone.MultiNet
 {
 	public class MNDirect
 	{
-		public static bool m_Initialized;
-		public static int m_GameSetId;
 		public static List<long> m_PostedScores = new List<long>();
-		public static string m_LastCommand = "";
 
 		public static string MakeGameSecretByComponents(uint a_Part1, uint a_Part2, uint a_Part3, uint a_Part4)
 		{
@@ -19,17 +16,14 @@ namespace PlayPhone.MultiNet
 
 		public static void Init(int a_GameId, string a_GameSecret)
 		{
-			m_Initialized = true;
 		}
 
 		public static void ExecAppCommand(string a_Command, string a_Parameter)
 		{
-			m_LastCommand = a_Command;
 		}
 
 		public static void SetDefaultGameSetId(int a_GameSetId)
 		{
-			m_GameSetId = a_GameSetId;
 		}
 
 		public static void PostGameScore(long a_Score)

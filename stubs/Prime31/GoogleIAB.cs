@@ -19,7 +19,6 @@ namespace Prime31
 
 	public class GoogleSkuInfo
 	{
-		public string productId;
 	}
 
 	public class GoogleIABManager

@@ -28,7 +28,6 @@ namespace UnityEngine
 		public Component GetComponent(Type a_Type) { return m_GameObject.GetComponent(a_Type); }
 		public T GetComponentInChildren<T>() where T : Component { return m_GameObject.GetComponentInChildren<T>(); }
 		public Component GetComponentInChildren(Type a_Type) { return m_GameObject.GetComponentInChildren(a_Type); }
-		public T[] GetComponentsInChildren<T>() where T : Component { return m_GameObject.GetComponentsInChildren<T>(); }
 
 		public void SendMessage(string a_Name) { m_GameObject.SendMessage(a_Name); }
 		public void SendMessage(string a_Name, object a_Value) { m_GameObject.SendMessage(a_Name, a_Value); }

@@ -17,10 +17,6 @@ namespace UnityEngine
 
 		public int layer;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string a_Name)
 		{
 			m_Name = a_Name;
@@ -42,11 +38,6 @@ namespace UnityEngine
 		{
 			get { return m_Tag; }
 			set { m_Tag = value; }
-		}
-
-		public bool CompareTag(string a_Tag)
-		{
-			return m_Tag == a_Tag;
 		}
 
 		public bool activeSelf { get { return m_ActiveSelf; } }

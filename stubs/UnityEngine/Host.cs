@@ -160,7 +160,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Finds a method of that name with at most one parameter on the script's own classes.</summary>
-		internal static MethodInfo Find(Type a_Type, string a_Name)
+		internal static MethodInfo FindMethod(Type a_Type, string a_Name)
 		{
 			string _key = a_Type.FullName + "." + a_Name;
 			MethodInfo _method;
@@ -184,7 +184,7 @@ namespace UnityEngine
 		/// <summary>Calls a message on one script; an IEnumerator result runs as a coroutine. Returns false when there is no such method.</summary>
 		internal static bool Call(MonoBehaviour a_Target, string a_Name, object a_Value, bool a_HasValue)
 		{
-			MethodInfo _method = Find(a_Target.GetType(), a_Name);
+			MethodInfo _method = FindMethod(a_Target.GetType(), a_Name);
 			if (_method == null)
 				return false;
 			ParameterInfo[] _params = _method.GetParameters();

@@ -20,11 +20,6 @@ namespace UnityEngine
 			set { m_Name = value; }
 		}
 
-		public int GetInstanceID()
-		{
-			return m_Id;
-		}
-
 		static bool IsNull(Object a_Object)
 		{
 			return ReferenceEquals(a_Object, null) || a_Object.m_Destroyed;
@@ -49,7 +44,7 @@ namespace UnityEngine
 
 		public override bool Equals(object a_Other)
 		{
-			return ReferenceEquals(this, a_Other) || (a_Other == null && m_Destroyed);
+			return ReferenceEquals(this, a_Other);
 		}
 
 		public override int GetHashCode()

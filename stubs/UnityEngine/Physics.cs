@@ -10,8 +10,6 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
 		public bool freezeRotation;
-		public bool isKinematic;
-		public float mass = 1f;
 
 		public void AddExplosionForce(float a_Force, Vector3 a_Position, float a_Radius, float a_Upwards)
 		{
@@ -20,7 +18,7 @@ namespace UnityEngine
 			if (a_Radius > 0f && _distance > a_Radius)
 				return;
 			float _falloff = a_Radius > 0f ? 1f - _distance / a_Radius : 1f;
-			velocity = velocity + _away.normalized * (a_Force * _falloff / mass * Time.fixedDeltaTime);
+			velocity = velocity + _away.normalized * (a_Force * _falloff * Time.fixedDeltaTime);
 		}
 	}
 
@@ -37,7 +35,7 @@ namespace UnityEngine
 		internal virtual float Radius { get { return 0.5f; } }
 		internal Vector3 Center { get { return transform.position; } }
 
-		public Rigidbody attachedRigidbody
+		internal Rigidbody attachedRigidbody
 		{
 			get
 			{
@@ -92,8 +90,6 @@ namespace UnityEngine
 		public ContactPoint[] contacts;
 
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
 	public static class Physics
@@ -138,7 +134,7 @@ namespace UnityEngine
 			foreach (GameObject go in Host.m_Objects.ToArray())
 			{
 				Rigidbody rb = go.m_WasActive ? go.GetComponent<Rigidbody>() : null;
-				if (rb != null && !rb.isKinematic)
+				if (rb != null)
 					go.transform.position = go.transform.position + rb.velocity * Time.fixedDeltaTime;
 			}
 			List<Collider> _colliders = LiveColliders();
@@ -150,7 +146,7 @@ namespace UnityEngine
 				{
 					Collider a = _colliders[i], b = _colliders[j];
 					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-					if ((ra == null || ra.isKinematic) && (rb == null || rb.isKinematic))
+					if (ra == null && rb == null)
 						continue;
 					if (ReferenceEquals(ra, rb) || Ignored(a.gameObject.layer, b.gameObject.layer))
 						continue;

@@ -45,8 +45,6 @@ namespace UnityEngine
 			set { m_LocalRotation = Quaternion.Euler(value.x, value.y, value.z); }
 		}
 
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-
 		/// <summary>Keeps the world pose, as the engine does when a parent is assigned.</summary>
 		public Transform parent
 		{
@@ -68,16 +66,9 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount { get { return m_Children.Count; } }
-
 		public int GetChildCount()
 		{
 			return m_Children.Count;
-		}
-
-		public Transform GetChild(int a_Index)
-		{
-			return m_Children[a_Index];
 		}
 
 		public void DetachChildren()
