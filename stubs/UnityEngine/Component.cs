@@ -83,7 +83,7 @@ namespace UnityEngine
 			r.Step();
 			if (!r.m_Done)
 				Host.m_Routines.Add(r);
-			return new Coroutine(r);
+			return new Coroutine();
 		}
 
 		public void Invoke(string a_Method, float a_Delay)

@@ -144,7 +144,7 @@ namespace UnityEngine
 			{
 				if (r.m_Done || r.m_Owner.m_Destroyed)
 					m_Routines.Remove(r);
-				else if (m_Frame >= r.m_ResumeFrame && m_Time + 1e-6 >= r.m_WaitUntil && (r.m_WaitFor == null || r.m_WaitFor.m_Done))
+				else if (m_Frame >= r.m_ResumeFrame && m_Time + 1e-6 >= r.m_WaitUntil)
 					r.Step();
 			}
 			m_Routines.RemoveAll(r => r.m_Done);
@@ -306,7 +306,6 @@ namespace UnityEngine
 		internal string m_Method;
 		internal int m_ResumeFrame;
 		internal double m_WaitUntil;
-		internal Routine m_WaitFor;
 		internal bool m_Done;
 
 		internal void Step()
@@ -326,14 +325,8 @@ namespace UnityEngine
 				return;
 			}
 			m_ResumeFrame = Host.m_Frame + 1;
-			m_WaitUntil = 0;
-			m_WaitFor = null;
 			WaitForSeconds _wait = m_Body.Current as WaitForSeconds;
-			if (_wait != null)
-				m_WaitUntil = Host.m_Time + _wait.m_Seconds;
-			Coroutine _inner = m_Body.Current as Coroutine;
-			if (_inner != null)
-				m_WaitFor = _inner.m_Routine;
+			m_WaitUntil = _wait != null ? Host.m_Time + _wait.m_Seconds : 0;
 		}
 	}
 }

@@ -199,12 +199,6 @@ namespace UnityEngine
 
 	public class Coroutine
 	{
-		internal Routine m_Routine;
-
-		internal Coroutine(Routine a_Routine)
-		{
-			m_Routine = a_Routine;
-		}
 	}
 
 	public enum SendMessageOptions
