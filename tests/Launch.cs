@@ -17,6 +17,9 @@ static class Launch
 {
 	static List<KeyValuePair<FieldInfo, object>> m_Initial;
 
+	/// <summary>The prefs file of the last launch, for a test that launches again on it.</summary>
+	public static string m_Prefs;
+
 	public static string NewPrefs(params string[] a_Lines)
 	{
 		string _path = Path.GetTempFileName();
@@ -47,6 +50,7 @@ static class Launch
 		foreach(KeyValuePair<FieldInfo, object> pair in m_Initial)
 			pair.Key.SetValue(null, Copy(pair.Value));
 		Console.SetError(TextWriter.Null);
+		m_Prefs = a_Prefs;
 		Scenes.Start(a_Prefs);
 	}
 

@@ -109,9 +109,8 @@ public class MenuTests
 	[Fact]
 	public void SubmittingANameRefusesEmptyAndListedWordsThenKeepsTheHighScore()
 	{
-		string _prefs = Launch.NewPrefs();
-		Launch.Fresh(_prefs);
-		Launch.Do("scene GameLevel", "click OnSkipClicked", "run 6", "press FireButton", "run 10", "release FireButton");
+		Launch.Won();
+		string _prefs = Launch.m_Prefs;
 		Dictionary<string, string> _state = Launch.Do("click SubmitClickedInYouWon", "click SubmitName", "state");
 		Assert.Equal("MainMenuPanel, Input, EnableLabel", _state["panels"]);
 
