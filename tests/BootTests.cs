@@ -25,11 +25,17 @@ public class BootTests
 		string _prefs = Launch.NewPrefs();
 		Launch.Fresh(_prefs);
 		Assert.Equal(2, PlayerPrefs.GetInt("SoundEnabled"));
-		Assert.Equal(0.5f, PlayerPrefs.GetFloat("Sensitivity"));
+		Assert.Equal(1.5f, PlayerPrefs.GetFloat("Sensitivity"));
 		Assert.Equal(1.5f, GameManager.GetSensitivity());
+		Assert.Equal(8f, GameManager.GetSecondaryCoolDown());
+		Assert.Equal(3f, GameManager.GetShieldCoolDown());
 		Assert.Equal(new int[] { 10, 50, 80, 50 }, new int[] { PlayerPrefs.GetInt("PrimaryWeaponDamage"), PlayerPrefs.GetInt("PrimaryWeaponSpeed"), PlayerPrefs.GetInt("SecondaryWeaponDamage"), PlayerPrefs.GetInt("SecondaryWeaponSpeed") });
 		Assert.Equal(new float[] { 3f, 8f, 3f }, new float[] { PlayerPrefs.GetFloat("PrimaryWeaponCoolDownTime"), PlayerPrefs.GetFloat("SecondaryWeaponCoolDown"), PlayerPrefs.GetFloat("ShieldWeaponCoolDown") });
 		Assert.Equal(new int[] { -1, -1, -1 }, new int[] { PlayerPrefs.GetInt("PrimaryId"), PlayerPrefs.GetInt("SecondaryId"), PlayerPrefs.GetInt("ShieldId") });
+
+		Launch.Fresh(_prefs);
+		Assert.Equal(1.5f, GameManager.GetSensitivity());
+		Assert.Equal(0.5f, GameManager.GetSliderValue());
 
 		SavingGameProgressionManager._instance.SaveGameProgression(3, 7, 2, 0.8f, 1200, 20, 60, 2.5f, 90, 55, 7f, 2f);
 		Launch.Fresh(_prefs);

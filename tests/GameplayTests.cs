@@ -14,6 +14,26 @@ public class GameplayTests
 		return GameObject.FindGameObjectsWithTag("Formation").Length;
 	}
 
+	/// <summary>Counts the clones of a rocket prefab that start during one a_Rate-second cycle, begun mid-cycle.</summary>
+	static int LaunchedInOneCycle(string a_Prefab, float a_Rate)
+	{
+		((GameObject)Resources.Load(a_Prefab)).AddComponent<Launched>();
+		Launch.Until(() => Time.time % a_Rate > a_Rate / 3f && Time.time % a_Rate < a_Rate / 2f, a_Rate);
+		Launched.m_Count = 0;
+		Launch.Do("run " + a_Rate);
+		return Launched.m_Count;
+	}
+
+	class Launched : MonoBehaviour
+	{
+		public static int m_Count;
+
+		void Start()
+		{
+			m_Count++;
+		}
+	}
+
 	[Fact]
 	public void ALevelStartsPausedOnTheInfoScreenThenShowsItsObjectiveForFiveSeconds()
 	{
@@ -86,6 +106,8 @@ public class GameplayTests
 		Launch.Until(() => GameObject.Find("Rocket(Clone)") != null, 1f);
 		Rigidbody _rocket = GameObject.Find("Rocket(Clone)").rigidbody;
 		Assert.True(Vector3.Distance(_rocket.velocity.normalized, Camera.main.transform.TransformDirection(Vector3.forward)) < 1e-3f);
+		// Each 0.5 s cycle fires once: the launch and the rocket its coroutine adds a frame later.
+		Assert.Equal(2, LaunchedInOneCycle("Rocket", 0.5f));
 
 		Launch.Until(() => EnemyManager.m_EnemiesDestroyed > 0, 10f);
 		Assert.Equal(50, GUIManager.GetScore());
@@ -132,6 +154,8 @@ public class GameplayTests
 		Assert.True(GameObject.Find("RocketEnemy(Clone)").rigidbody.velocity.z < 0f);
 		Assert.True(GUIManager.GetHealth() < 100);
 		Assert.True(Player.GetAlert());
+		int _launchers = Enemies().FindAll(e => e.GetComponentInChildren<EnemyMissileLauncher>() != null).Count;
+		Assert.Equal(_launchers, LaunchedInOneCycle("RocketEnemy", 3f));
 	}
 
 	[Fact]
@@ -189,14 +213,17 @@ public class GameplayTests
 		Dictionary<string, string> _state = Launch.Do("scene GameLevel", "state");
 		Assert.Equal("1", _state["level"]);
 		Launch.Do("click OnSkipClicked", "run 0.1", "press FireButton");
-		Launch.Until(() => GamePlayManager.m_GameStates == GamePlayManager.GameStates.GAMEOVER, 20f);
+		Launch.Until(() => GameObject.Find("GameOverBG") != null, 20f);
 		float _over = Time.time;
 		_state = Launch.Do("state");
-		Assert.Contains("GameOverBG", _state["panels"]);
 		Assert.Equal("level 1, stage 1, star points 300", _state["saved progress"]);
 
+		System.IO.StringWriter _log = new System.IO.StringWriter();
+		System.Console.SetError(_log);
 		Launch.Until(() => Application.loadedLevelName == "Manager", 30f);
 		Assert.Equal(20f, Time.time - _over, 0);
+		// The 20 s wait starts once, in the frame the game ended, not again every frame.
+		Assert.DoesNotContain("OPEN MAIN MENU IN", _log.ToString());
 		Assert.Equal("MainMenuPanel", Launch.Do("state")["panels"]);
 		Launch.NoScriptFailed();
 	}

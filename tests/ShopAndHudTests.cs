@@ -17,6 +17,10 @@ public class ShopAndHudTests
 		Assert.Equal(300f, _camera.localEulerAngles.x, 3);
 		Launch.Do("mouse 0 -100");
 		Assert.Equal(60f, _camera.localEulerAngles.x, 3);
+		Launch.Do("mouse 100 0", "mouse 100 0");
+		Assert.Equal(60f, _camera.localEulerAngles.y, 3);
+		Launch.Do("mouse 100 0");
+		Assert.Equal(260f, _camera.localEulerAngles.y, 3);
 	}
 
 	[Fact]
@@ -99,6 +103,19 @@ public class ShopAndHudTests
 		Assert.Equal(new Rect(683.2f, 144f, 100f, 100f), _fire.guiTexture.pixelInset);
 		Launch.Do("click OnPauseCLick", "run 0.1");
 		Assert.False(_fire.activeSelf);
+
+		GameObject _zone = new GameObject("DefaultZone");
+		_zone.AddComponent<GUITexture>().pixelInset = new Rect(100f, 50f, 100f, 100f);
+		_zone.AddComponent<GuiResolutionIndependant>().m_Sticks = GuiResolutionIndependant.Sticks.DEFAULT;
+		Launch.Do("run 0.1");
+		Screen.width = 1708;
+		Screen.height = 960;
+		Launch.Do("run 0.1");
+		Assert.Equal(new Rect(200f, 100f, 100f, 100f), _zone.guiTexture.pixelInset);
+		Screen.width = 854;
+		Screen.height = 480;
+		Launch.Do("run 0.1");
+		Assert.Equal(new Rect(100f, 50f, 100f, 100f), _zone.guiTexture.pixelInset);
 	}
 
 	[Fact]

@@ -80,8 +80,7 @@ public class AudioManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Unlike the overload above, this assigns no clip and plays nothing. It only finds or creates
-	/// the source and returns it.
+	/// Like the overload above, but keeps the source's own volume, pitch and loop setting.
 	/// </summary>
 	static public AudioSource PlaySound( AudioClip clip )
 	{
@@ -104,7 +103,8 @@ public class AudioManager : MonoBehaviour
 			{
 				AudioSource source = mListener.audio;
 				if (source == null) source = mListener.gameObject.AddComponent<AudioSource>();
-
+				source.clip = clip;
+				source.Play();
 				return source;
 
 			}

@@ -67,12 +67,12 @@ public class C_AdMob
 	}
 	
 	/// <summary>
-	/// DisableAds runs last, so ads end up disabled after this call.
+	/// EnableAds runs last, so ads end up enabled after this call.
 	/// </summary>
 	public static void refreshAdBanner()
 	{		
-		AdvertisementHandler.EnableAds();
 		AdvertisementHandler.DisableAds();
+		AdvertisementHandler.EnableAds();
 	}
 	
 	public static void enableAdvertisement()

@@ -105,10 +105,10 @@ public class EnemyFormation : MonoBehaviour
 		if(m_NameOfenemy == "Fighter")
 		{
 			SettingProperties(0);
-			gameObject.renderer.material.SetColor("_MainTex",Color.yellow);
+			gameObject.renderer.material.SetColor("_Color",Color.yellow);
 		}else if(m_NameOfenemy == "Bomber"){
 			SettingProperties(1);
-			gameObject.renderer.material.SetColor("_MainTex",Color.red);
+			gameObject.renderer.material.SetColor("_Color",Color.red);
 		}else if(m_NameOfenemy == "HeavyBomber"){
 			SettingProperties(2);
 		}else if(m_NameOfenemy == "BattleShip"){

@@ -399,7 +399,7 @@ public class EnemyManager : MonoBehaviour
 						{
 							Dictionary<string, string> parameters = new Dictionary<string, string>();
 							parameters.Add("Enemies Destroyed", GetNumberOfEnemiesDestroyed().ToString());
-							FlurryAndroid.logEvent("You LOST", parameters);
+							FlurryAndroid.logEvent("You WON", parameters);
 						};
 					
 						m_MissileLauncher.m_FireMissile = false;
@@ -1094,9 +1094,8 @@ public class EnemyManager : MonoBehaviour
 		// Starting this coroutine does not delay the spawn below; the caller carries on at once.
 		StartCoroutine(WaitForSpawn(m_WaitingTimeToSpawn));
 		int Rand;
-		// Random.Range with int arguments excludes the upper bound, so this yields 1..3 and
-		// EnemyMob4 and EnemyMob5 never spawn from here.
-		Rand = Random.Range(1, 4);
+		// Random.Range with int arguments excludes the upper bound, so this yields 1..5.
+		Rand = Random.Range(1, 6);
 		
 		switch(Rand)
 		{

@@ -31,12 +31,11 @@ public class EnemyMissileLauncher : MonoBehaviour {
 		m_Timer = Time.time;
 		
 		// Time.time is never negative, so the remainder is always at least zero and only the upper
-		// bound matters. Example: with m_FireRate 2, this is true for Time.time in 4.00 to 4.05,
-		// and at the default 0.02 s step that window can hold more than one physics step, so one
-		// cycle can fire more than one rocket. An m_FireRate of zero makes the remainder NaN, so
-		// it never fires.
+		// bound matters. Example: with m_FireRate 2, this is true for Time.time in 4.00 to 4.05;
+		// that window can hold more than one physics step, so m_MissileFired lets only its first
+		// step fire. An m_FireRate of zero makes the remainder NaN, so it never fires.
 		if ((m_Timer % m_FireRate) >= 0.0f && (m_Timer % m_FireRate) < 0.05f) {
-			StartCoroutine(WaitForFire(0.0f));							
+			if (!m_MissileFired) StartCoroutine(WaitForFire(0.0f));							
 			m_MissileFired = true; 		
 		} else {
 			m_MissileFired = false;		
@@ -48,9 +47,9 @@ public class EnemyMissileLauncher : MonoBehaviour {
 		yield return new WaitForSeconds(a_TimeToFire *  Time.deltaTime);
 						
 		GameObject go = Instantiate(Resources.Load("RocketEnemy"), transform.position, transform.rotation) as GameObject;
-		// The speed is scaled by the frame time, so launch speed depends on the timestep. Example:
-		// 750 * 0.02 gives 15 units per second along local forward.
-		go.rigidbody.velocity = transform.TransformDirection(new Vector3(0.0f, 0.0f,  m_SpeedOfMovingBullet * Time.deltaTime));
+		// The speed is scaled by the fixed physics step, not the frame time, so it is the same at
+		// any frame rate. Example: 750 * 0.02 gives 15 units per second along local forward.
+		go.rigidbody.velocity = transform.TransformDirection(new Vector3(0.0f, 0.0f,  m_SpeedOfMovingBullet * Time.fixedDeltaTime));
 		go.transform.position = transform.position;
 		// The launcher's name is passed to the rocket's Missile component.
 		go.gameObject.GetComponentInChildren<Missile>().SetName(m_NameOfenemy);

@@ -203,10 +203,9 @@ public class GameManager : MonoBehaviour
 		SetSoundActive(_tempSoundEnabled==2);
 
 		
-		// The stored value and the in-game sensitivity differ: sensitivity = stored*2+0.5 when
-		// seeding, slider = stored/2-0.25 when loading. With the seed 0.5 the first launch gives
-		// sensitivity 1.5 and slider 0.5, while a later launch reading 0.5 gives sensitivity 0.5
-		// and slider 0.
+		// The stored value is the sensitivity itself, and slider = stored/2-0.25. The seed 0.5 is a
+		// slider value: it gives sensitivity 1.5, which is what is stored, so a later launch
+		// reading 1.5 gives the same sensitivity 1.5 and slider 0.5.
 		if(PlayerPrefs.GetFloat("Sensitivity")!=0.0f)
 		{
 			_tempSensitivity=PlayerPrefs.GetFloat("Sensitivity");
@@ -220,7 +219,7 @@ public class GameManager : MonoBehaviour
 			SetSensitivity(_tempSensitivity*2.0f+0.5f);
 			SetSliderValue(0.5f);
 			
-			PlayerPrefs.SetFloat("Sensitivity",_tempSensitivity);
+			PlayerPrefs.SetFloat("Sensitivity",GetSensitivity());
 		}
 
 		
@@ -308,13 +307,12 @@ public class GameManager : MonoBehaviour
 		{
 			_tempSecondaryWeaponCoolDown=PlayerPrefs.GetFloat("SecondaryWeaponCoolDown");
 			
-			// Only the loaded branch updates the static cooldown; the seeded 8.0 stays in the temp
-			// field alone.
 			SetSecondaryCoolDown(PlayerPrefs.GetFloat("SecondaryWeaponCoolDown"));
 		}
 		else
 		{
 			_tempSecondaryWeaponCoolDown=8.0f;
+			SetSecondaryCoolDown(_tempSecondaryWeaponCoolDown);
 			
 			PlayerPrefs.SetFloat("SecondaryWeaponCoolDown",_tempSecondaryWeaponCoolDown);
 		
@@ -332,6 +330,7 @@ public class GameManager : MonoBehaviour
 		else
 		{
 			_tempShieldCoolDown=3.0f;
+			SetShieldCoolDown(_tempShieldCoolDown);
 			
 			PlayerPrefs.SetFloat("ShieldWeaponCoolDown",_tempShieldCoolDown);
 		}

@@ -98,7 +98,7 @@ public class GameObjectPool : MonoBehaviour
 		for (int i = 0; i < all.Count; i++)
 		{
 			GameObject go = all[i] as GameObject;
-			if (go.active)
+			if (go != null && go.active)
 			{
 				Unspawn(go);
 			}

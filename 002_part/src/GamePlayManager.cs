@@ -430,6 +430,9 @@ public class GamePlayManager : MonoBehaviour {
 				StartCoroutine(OpenMainMenuIn(20f));
 
 				CountDownTimer.SetCounterState(CountDownTimer.Counter.Reset);
+
+				// As with WIN, leaving GAMEOVER at once starts the wait and the reset only once.
+				m_GameStates = GameStates.INGAMEPLAY;
 				
 				break;
 

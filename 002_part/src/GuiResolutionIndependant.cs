@@ -64,11 +64,11 @@ public class GuiResolutionIndependant : MonoBehaviour
 		// as after a rotation.
 		if(Screen.width != m_ScreenResolution.x || Screen.height != m_ScreenResolution.y)
 		{
-			m_ScreenResolution = new Vector2(Screen.width,Screen.height);
-				
+			// The ratio is new size to old size, so positions follow the screen and do not compound.
+			m_NewScreenresolution.x = Screen.width / m_ScreenResolution.x;
+			m_NewScreenresolution.y = Screen.height / m_ScreenResolution.y;
 			
-			m_NewScreenresolution.x = m_ScreenResolution.x / m_ScreenResolutionToConsider.x;
-			m_NewScreenresolution.y = m_ScreenResolution.y / m_ScreenResolutionToConsider.y;
+			m_ScreenResolution = new Vector2(Screen.width,Screen.height);
 			
 			
 			Rect _ScreenRect = guiTexture.pixelInset;

@@ -96,9 +96,9 @@ public class InGameMenu : MonoBehaviour
     /// </summary>
     void Start()
     {
-		// currentObj and preObj start at m_ContinueQuit, so the first back press takes the else
-		// branch of Update and treats the HUD as the panel to show.
-		currentObj = preObj = m_ContinueQuit;
+		// currentObj and preObj start at the HUD, so the first back press in play opens the pause
+		// screen.
+		currentObj = preObj = m_PanelScreen;
         // Requires a scene object named "MainMenu" with a PanelManager. Find returns null when it
         // is missing, and every later use of m_UIButtonMessage would then throw.
         m_UIButtonMessage = GameObject.Find("MainMenu").GetComponent<PanelManager>();
@@ -917,7 +917,7 @@ public class InGameMenu : MonoBehaviour
         // where == with null is still valid.
         if (name != null)
         Debug.Log(" :::::::::::::::::::::: name.Length :::::::::::::: "+name.Length);
-        if (name != string.Empty && GUIManager.GetScore() != 0)
+        if (name != string.Empty && name != " " && GUIManager.GetScore() != 0)
         {
               m_BadWordEntered = false;
              // A name is rejected only if it exactly matches the second entry of a dataPairs row.

@@ -19,6 +19,7 @@ public class MissileLauncher : MonoBehaviour {
 	public CentralController cc;
 	private bool tempSecondary;
 	private float m_Timer;
+	private bool m_MissileFired;
 	SoundManager m_SoundManager;
 	// Use this for initialization
 	void Start () {
@@ -39,13 +40,17 @@ public class MissileLauncher : MonoBehaviour {
 		
 		// Fires only in the first 0.05 s of each m_FireRate window of game time. With a rate of
 		// 0.5 it fires at 10.02 s but not at 10.3 s. A frame longer than 0.05 s can skip a window,
-		// and each short frame inside one window passes the check.
-		if ( m_Timer % m_FireRate >= 0 && m_Timer % m_FireRate < 0.05f && m_FireMissile ){
+		// and m_MissileFired lets only the first short frame inside one window fire.
+		if ( m_Timer % m_FireRate >= 0.05f ){
+			m_MissileFired = false;
+		}
+		if ( m_Timer % m_FireRate >= 0 && m_Timer % m_FireRate < 0.05f && m_FireMissile && !m_MissileFired ){
+			m_MissileFired = true;
 			//References we need
 			GameObject GO = Instantiate(Resources.Load("Rocket"), transform.position, m_MainCamera.transform.rotation) as GameObject;
-			// Speed is multiplied by Time.deltaTime, so launch speed follows frame time: 550 ×
-			// 1/60 ≈ 9.2 units/s at 60 fps, and 550 × 1/30 ≈ 18.3 at 30 fps.
-			GO.rigidbody.velocity = m_MainCamera.transform.TransformDirection( new Vector3( 0,0,m_SpeedOfMovingBullet * Time.deltaTime ));
+			// Speed is multiplied by the fixed physics step, not the frame time, so launch speed is
+			// the same at any frame rate: 550 × 0.02 = 11 units/s.
+			GO.rigidbody.velocity = m_MainCamera.transform.TransformDirection( new Vector3( 0,0,m_SpeedOfMovingBullet * Time.fixedDeltaTime ));
 			GO.transform.position = transform.position;
 			
 			StartCoroutine(WaitAndFire(0.0f));
@@ -55,7 +60,7 @@ public class MissileLauncher : MonoBehaviour {
 			
 			if(m_SecondaryMissile){
 				GameObject GO = Instantiate(Resources.Load("RocketNew"), transform.position, m_MainCamera.transform.rotation) as GameObject;
-				GO.rigidbody.velocity = m_MainCamera.transform.TransformDirection( new Vector3( 0,0,m_SpeedOfMovingBullet * Time.deltaTime ));
+				GO.rigidbody.velocity = m_MainCamera.transform.TransformDirection( new Vector3( 0,0,m_SpeedOfMovingBullet * Time.fixedDeltaTime ));
 				GO.transform.position = transform.position;
 				// Clearing this flag limits each secondary request to one rocket. The following
 				// frame then clears m_FireMissileSecondary.
@@ -84,7 +89,7 @@ public class MissileLauncher : MonoBehaviour {
 			//References we need
 				
 			GameObject go = Instantiate(Resources.Load("Rocket"), transform.position, m_MainCamera.transform.rotation) as GameObject;
-			go.rigidbody.velocity = m_MainCamera.transform.TransformDirection( new Vector3( 0,0,m_SpeedOfMovingBullet * Time.deltaTime ));
+			go.rigidbody.velocity = m_MainCamera.transform.TransformDirection( new Vector3( 0,0,m_SpeedOfMovingBullet * Time.fixedDeltaTime ));
 			go.transform.position = transform.position;
 			
 			yield return 0;

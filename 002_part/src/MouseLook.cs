@@ -60,9 +60,8 @@ public class MouseLook : MonoBehaviour {
 		if (axes == RotationAxes.MouseXAndY)
 		{
 			rotationX += GetRotationOfCamera().x;
-			// The angle accumulates without wrapping, so once yaw reaches ±360 it stops turning
-			// further that way.
-			rotationX = Mathf.Clamp (rotationX, minimumX, maximumX);
+			// ClampAngle wraps the yaw past ±360, so turning goes on in either direction.
+			rotationX = ClampAngle (rotationX, minimumX, maximumX);
 			
 			rotationY += GetRotationOfCamera().y;
 			rotationY = Mathf.Clamp (rotationY, minimumY, maximumY);
@@ -76,14 +75,14 @@ public class MouseLook : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// This shifts by 60 before clamping, so an angle of -70 with min -60 becomes -10.
+	/// This wraps by 360 before clamping, so 370 becomes 10, and -70 with min -60 is held at -60.
 	/// </summary>
 	public static float ClampAngle (float angle, float min, float max)
 	{
-		if (angle < -60F)
-			angle += 60F;
-		if (angle > 60F)
-			angle -= 60F;
+		if (angle < -360F)
+			angle += 360F;
+		if (angle > 360F)
+			angle -= 360F;
 		return Mathf.Clamp (angle, min, max);
 	}
 	
