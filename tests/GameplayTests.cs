@@ -216,6 +216,7 @@ public class GameplayTests
 		Launch.Until(() => GameObject.Find("GameOverBG") != null, 20f);
 		float _over = Time.time;
 		_state = Launch.Do("state");
+		Assert.Contains("GameOverBG", _state["panels"]);
 		Assert.Equal("level 1, stage 1, star points 300", _state["saved progress"]);
 
 		System.IO.StringWriter _log = new System.IO.StringWriter();
