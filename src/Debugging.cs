@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Debugging : MonoBehaviour {
 	public int m_Score;
-	MouseLook go;
+	MouseLook m_MouseLook;
 	public iPhoneAnalogSticks m_AnalogSticks;
 	MissileLauncher m_MissileLauncher;
 	FireOnClick m_FireOnclick;
@@ -12,7 +12,7 @@ public class Debugging : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		go = GameObject.Find("MainCamera").GetComponent<MouseLook>();
+		m_MouseLook = GameObject.Find("MainCamera").GetComponent<MouseLook>();
 		m_AnalogSticks = GameObject.Find("MainCamera").GetComponent<iPhoneAnalogSticks>();
 		m_MissileLauncher = GameObject.Find("ShootFrom").GetComponent<MissileLauncher>();
 	}

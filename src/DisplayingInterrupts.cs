@@ -3,10 +3,9 @@ using System.Collections.Generic;
 
 public class DisplayingInterrupts : MonoBehaviour {
 	void Update () {
-		List<GameProgression> _Test = new List<GameProgression>();
 		// Assumes the progression list has at least one entry; an empty list throws at index 0.
-		_Test = SavingGameProgressionManager._instance.GetGameProgression ();
-		int MyScore= _Test[0].m_Level;
-		int MyScore1= _Test[0].m_Stage;
+		List<GameProgression> progression = SavingGameProgressionManager._instance.GetGameProgression ();
+		int level= progression[0].m_Level;
+		int stage= progression[0].m_Stage;
 	}
 }

@@ -467,190 +467,190 @@ public class EnemyManager : MonoBehaviour
 	
 	
 	//Enemy Mob is spawned based on waves and within that wave limits	
-	private void StageBasedWaveLimit(int a_LevelWaveLimit, int a_StageWaveLimit)
+	private void StageBasedWaveLimit(int a_Level, int a_Stage)
 	{
-		switch(a_LevelWaveLimit)
+		switch(a_Level)
 		{
 			case 1:
-				Level1WaveLimits(a_StageWaveLimit);
+				Level1WaveLimits(a_Stage);
 			break;
 			
 			case 2:
-				Level2WaveLimits(a_StageWaveLimit);
+				Level2WaveLimits(a_Stage);
 			break;
 			
 			case 3:
-				Level3WaveLimits(a_StageWaveLimit);
+				Level3WaveLimits(a_Stage);
 			break;
 			
 			case 4:
-				Level4WaveLimits(a_StageWaveLimit);
+				Level4WaveLimits(a_Stage);
 			break;
 			
 			case 5:
-				Level5WaveLimits(a_StageWaveLimit);
+				Level5WaveLimits(a_Stage);
 			break;
 		}
 	}	
 	
 	//WaveLimit for Level1 wave based
-	public void Level1WaveLimits(int a_StageWaveLimit)
+	public void Level1WaveLimits(int a_Stage)
 	{
 		// Stages 1..5 map to indexes 0..4 of the table; any other stage leaves m_WaveLimit
 		// unchanged. The table must hold at least five entries.
-		switch(a_StageWaveLimit)
+		switch(a_Stage)
 		{
 			case 1:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level1StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level1StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 2:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level1StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level1StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 3:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level1StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level1StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 4:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level1StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level1StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 5:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level1StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level1StageWiseWaveLimit[a_Stage];
 			break;
 		}
 	}
 	
 	//WaveLimit for Level2 wave based
-	public void Level2WaveLimits(int a_StageWaveLimit)
+	public void Level2WaveLimits(int a_Stage)
 	{
-		switch(a_StageWaveLimit)
+		switch(a_Stage)
 		{
 			case 1:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level2StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level2StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 2:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level2StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level2StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 3:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level2StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level2StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 4:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level2StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level2StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 5:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level2StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level2StageWiseWaveLimit[a_Stage];
 			break;
 		}
 	}
 	
 	//WaveLimit for Level3 wave based
-	public void Level3WaveLimits(int a_StageWaveLimit)
+	public void Level3WaveLimits(int a_Stage)
 	{
-		switch(a_StageWaveLimit)
+		switch(a_Stage)
 		{
 			case 1:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level3StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level3StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 2:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level3StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level3StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 3:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level3StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level3StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 4:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level3StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level3StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 5:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level3StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level3StageWiseWaveLimit[a_Stage];
 			break;
 		}
 	}
 
 	//WaveLimit for Level4 wave based
-	public void Level4WaveLimits(int a_StageWaveLimit)
+	public void Level4WaveLimits(int a_Stage)
 	{
-		switch(a_StageWaveLimit)
+		switch(a_Stage)
 		{
 			case 1:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level4StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level4StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 2:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level4StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level4StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 3:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level4StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level4StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 4:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level4StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level4StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 5:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level4StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level4StageWiseWaveLimit[a_Stage];
 			break;
 		}
 	}
 	
 	//WaveLimit for Level5 wave based
-	public void Level5WaveLimits(int a_StageWaveLimit)
+	public void Level5WaveLimits(int a_Stage)
 	{
-		switch(a_StageWaveLimit)
+		switch(a_Stage)
 		{
 			case 1:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level5StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level5StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 2:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level5StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level5StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 3:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level5StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level5StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 4:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level5StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level5StageWiseWaveLimit[a_Stage];
 			break;
 			
 			case 5:
-				a_StageWaveLimit--;
-				m_WaveLimit = m_GamePlayManager.m_Level5StageWiseWaveLimit[a_StageWaveLimit];
+				a_Stage--;
+				m_WaveLimit = m_GamePlayManager.m_Level5StageWiseWaveLimit[a_Stage];
 			break;
 		}
 	}                                 		

@@ -15,7 +15,7 @@ public class GameManager : MonoBehaviour
 	public GameObject m_ExitToActivate;
 	public GameObject m_MainMenuToActivate;
 
-	public static bool m_ActivateDeiceBackAtMainMenuPanel;
+	public static bool m_ActivateDeviceBackAtMainMenuPanel;
 	public static bool m_ActivateExitDeviceBack=false;
 
 	AudioManager m_AudioManager;
@@ -77,7 +77,7 @@ public class GameManager : MonoBehaviour
 	void Start ()
 	{
 		m_States=States.Logo1;
-		m_ActivateDeiceBackAtMainMenuPanel=true;
+		m_ActivateDeviceBackAtMainMenuPanel=true;
 
 		Debug.Log("Inside GameManager");
 		m_ActivateExitDeviceBack=false;
@@ -417,8 +417,8 @@ public class GameManager : MonoBehaviour
 		{
 
 		}
-		Debug.Log("m_ActivateDeiceBackAtMainMenuPanel:::::::::::::::::"+m_ActivateDeiceBackAtMainMenuPanel);
-		if(m_ActivateDeiceBackAtMainMenuPanel)
+		Debug.Log("m_ActivateDeviceBackAtMainMenuPanel:::::::::::::::::"+m_ActivateDeviceBackAtMainMenuPanel);
+		if(m_ActivateDeviceBackAtMainMenuPanel)
 		{
 			// Because of the ||, this condition is true for every scene name; only the inner
 			// Manager check narrows it.

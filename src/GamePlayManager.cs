@@ -207,12 +207,12 @@ public class GamePlayManager : MonoBehaviour {
 
 		// PlayerPrefs.GetInt returns 0 when the key was never saved, so a first run starts with a
 		// score of 0.
-		int m_StarPoints = PlayerPrefs.GetInt("StarPoints");
+		int starPoints = PlayerPrefs.GetInt("StarPoints");
 
-		GUIManager.SetScore(m_StarPoints);
+		GUIManager.SetScore(starPoints);
 	
 		Debug.Log("Inside Awake Gameplaymanager :::::::::::::::::::::");
-		Debug.Log(":::::::::::::" + m_StarPoints + ":::::::::::::");
+		Debug.Log(":::::::::::::" + starPoints + ":::::::::::::");
 
 		int _tempLevel = GameManager.m_LevelInfo;
 		int _tempStage = GameManager.m_StageInfo;
@@ -922,9 +922,9 @@ public class GamePlayManager : MonoBehaviour {
 		return m_GameInfoScreenActive;
 	}
 
-	public void SetGameWinLoseScreenActive(bool a_GameInfoScreenActive)
+	public void SetGameWinLoseScreenActive(bool a_GameWinLoseScreenActive)
 	{
-		m_GameWinLoseScreenActive = a_GameInfoScreenActive;
+		m_GameWinLoseScreenActive = a_GameWinLoseScreenActive;
 	}
 	
 	public bool GetGameWinLoseScreenActive()

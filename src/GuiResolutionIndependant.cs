@@ -26,7 +26,7 @@ public class GuiResolutionIndependant : MonoBehaviour
 	int touchZoneWidth = 100;
 	int touchZoneHeight = 100;
 
-	Vector2 	m_NewScreenresolution;
+	Vector2 	m_ResolutionRatio;
 
 	Vector2	m_ScreenResolutionToConsider;
 
@@ -43,8 +43,8 @@ public class GuiResolutionIndependant : MonoBehaviour
 		m_ScreenResolutionToConsider = new Vector2(854, 480);
 		
 		
-		m_NewScreenresolution.x = Screen.width / m_ScreenResolutionToConsider.x;
-		m_NewScreenresolution.y = Screen.height / m_ScreenResolutionToConsider.y;
+		m_ResolutionRatio.x = Screen.width / m_ScreenResolutionToConsider.x;
+		m_ResolutionRatio.y = Screen.height / m_ScreenResolutionToConsider.y;
 		
 		//touch zone positions as percentages of the screen size
 		m_FireScreenPosPercent = new Vector2(80,30);
@@ -65,8 +65,8 @@ public class GuiResolutionIndependant : MonoBehaviour
 		if(Screen.width != m_ScreenResolution.x || Screen.height != m_ScreenResolution.y)
 		{
 			// The ratio is new size to old size, so positions follow the screen and do not compound.
-			m_NewScreenresolution.x = Screen.width / m_ScreenResolution.x;
-			m_NewScreenresolution.y = Screen.height / m_ScreenResolution.y;
+			m_ResolutionRatio.x = Screen.width / m_ScreenResolution.x;
+			m_ResolutionRatio.y = Screen.height / m_ScreenResolution.y;
 			
 			m_ScreenResolution = new Vector2(Screen.width,Screen.height);
 			
@@ -74,7 +74,7 @@ public class GuiResolutionIndependant : MonoBehaviour
 			Rect _ScreenRect = guiTexture.pixelInset;
 			
 			// Only the position is scaled by the ratio. Width and height stay as they were.
-			_ScreenRect = new Rect(_ScreenRect.x * m_NewScreenresolution.x,_ScreenRect.y * m_NewScreenresolution.y,
+			_ScreenRect = new Rect(_ScreenRect.x * m_ResolutionRatio.x,_ScreenRect.y * m_ResolutionRatio.y,
 			                       _ScreenRect.width,_ScreenRect.height);
 			
 			

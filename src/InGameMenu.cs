@@ -28,7 +28,7 @@ public class InGameMenu : MonoBehaviour
 
     public static bool m_ResettingEnemies = false;
 
-    private PanelManager m_UIButtonMessage = null;
+    private PanelManager m_PanelManager = null;
     private List<Scores> highscore;
     private string score = string.Empty;
 
@@ -100,9 +100,9 @@ public class InGameMenu : MonoBehaviour
 		// screen.
 		currentObj = preObj = m_PanelScreen;
         // Requires a scene object named "MainMenu" with a PanelManager. Find returns null when it
-        // is missing, and every later use of m_UIButtonMessage would then throw.
-        m_UIButtonMessage = GameObject.Find("MainMenu").GetComponent<PanelManager>();
-        Debug.Log("m_UIButtonMessage ::::::::::::::::" + m_UIButtonMessage);
+        // is missing, and every later use of m_PanelManager would then throw.
+        m_PanelManager = GameObject.Find("MainMenu").GetComponent<PanelManager>();
+        Debug.Log("m_PanelManager ::::::::::::::::" + m_PanelManager);
         highscore = new List<Scores>();
 		m_InputPanelStateChange = false;
         m_BackKeyIsPressed = false;
@@ -292,9 +292,9 @@ public class InGameMenu : MonoBehaviour
         Application.LoadLevel(m_NameOfLevelToLoad);
         currentObj = m_GameInfoScreen;
         
-        PanelActiveDeactive(m_UIButtonMessage.m_MainMenuPanel,currentObj);
+        PanelActiveDeactive(m_PanelManager.m_MainMenuPanel,currentObj);
         
-        setButtonTarget(m_UIButtonMessage.m_MainMenuPanel);
+        setButtonTarget(m_PanelManager.m_MainMenuPanel);
     }
 
     public void OnSkipClicked()
@@ -372,10 +372,10 @@ public class InGameMenu : MonoBehaviour
         Application.LoadLevel(m_NameOfLevelToLoad);
         currentObj = m_PauseScreen;
         Debug.Log(" currentObj :::::::::::::: " + currentObj);
-        Debug.Log("m_UIButtonMessage.m_MainMenuPanel ::::::::::::::::::" + m_UIButtonMessage.m_MainMenuPanel);
-        PanelActiveDeactive(m_UIButtonMessage.m_MainMenuPanel, currentObj);//For mainMenu
+        Debug.Log("m_PanelManager.m_MainMenuPanel ::::::::::::::::::" + m_PanelManager.m_MainMenuPanel);
+        PanelActiveDeactive(m_PanelManager.m_MainMenuPanel, currentObj);//For mainMenu
         
-        setButtonTarget(m_UIButtonMessage.m_MainMenuPanel);
+        setButtonTarget(m_PanelManager.m_MainMenuPanel);
     }
 
     /// <summary>
@@ -510,10 +510,10 @@ public class InGameMenu : MonoBehaviour
             CountDownTimer.m_ActivateChangeLevel = false;
             if (GUIManager.GetLevel() < 5)
             {
-				int _tempGUIManager = GamePlayManager.ChangeLevel();
-				GUIManager.SetLevel(_tempGUIManager);
+				int nextLevel = GamePlayManager.ChangeLevel();
+				GUIManager.SetLevel(nextLevel);
 				Dictionary<string, string> dict = new Dictionary<string, string>();
-        dict.Add("Changing Level to ", _tempGUIManager.ToString());
+        dict.Add("Changing Level to ", nextLevel.ToString());
         FlurryAndroid.logEvent("You Won and Changing Level", dict);
                 Debug.Log("::INSIDE :::::::_TEMPSTAGE:::" + tempStage + "::::::_TEMPLEVEL::::" + tempLevel + ":::::");
             }
@@ -580,11 +580,11 @@ public class InGameMenu : MonoBehaviour
             CountDownTimer.m_ActivateChangeLevel = false;
             if (GUIManager.GetLevel() < 5)
             {
-			    int _tempGUIManager = GamePlayManager.ChangeLevel();
+			    int nextLevel = GamePlayManager.ChangeLevel();
 				// Example: a saved level 2 becomes 3 whatever value ChangeLevel returns.
 				GUIManager.SetLevel(tempLevel+1);
 				Dictionary<string, string> dict = new Dictionary<string, string>();
-        dict.Add("Changing Level to ", _tempGUIManager.ToString());
+        dict.Add("Changing Level to ", nextLevel.ToString());
         FlurryAndroid.logEvent("You Won and Changing Level", dict);
                 Debug.Log("::INSIDE :::::::_TEMPSTAGE:::" + tempStage + "::::::_TEMPLEVEL::::" + tempLevel + ":::::");
             }
@@ -711,9 +711,9 @@ public class InGameMenu : MonoBehaviour
 
         currentObj = m_ConfirmationMessageWin;
         
-        PanelActiveDeactive(m_UIButtonMessage.m_MainMenuPanel,currentObj);
+        PanelActiveDeactive(m_PanelManager.m_MainMenuPanel,currentObj);
         
-        setButtonTarget(m_UIButtonMessage.m_MainMenuPanel);
+        setButtonTarget(m_PanelManager.m_MainMenuPanel);
     }
 
     void YesClickedInConfirmationLost()
@@ -725,9 +725,9 @@ public class InGameMenu : MonoBehaviour
 
         currentObj = m_ConfirmationMessageLost;
         
-        PanelActiveDeactive(m_UIButtonMessage.m_MainMenuPanel,currentObj);
+        PanelActiveDeactive(m_PanelManager.m_MainMenuPanel,currentObj);
         
-        setButtonTarget(m_UIButtonMessage.m_MainMenuPanel);
+        setButtonTarget(m_PanelManager.m_MainMenuPanel);
     }
 
     /// <summary>
@@ -958,9 +958,9 @@ public class InGameMenu : MonoBehaviour
                 
                 currentObj = m_Input;
                 
-                PanelActiveDeactive(m_UIButtonMessage.m_HighScorePanel,currentObj);
+                PanelActiveDeactive(m_PanelManager.m_HighScorePanel,currentObj);
 				
-                setButtonTarget(m_UIButtonMessage.m_HighScorePanel);
+                setButtonTarget(m_PanelManager.m_HighScorePanel);
                 Pause.m_IsPaused = true;
                 EnemyManager.m_EnemiesDestroyed = 0;
                 EnemyManager.m_TotalNumberOfEnemies = 0;
@@ -988,9 +988,9 @@ public class InGameMenu : MonoBehaviour
 			
             currentObj = m_Input;
             
-            PanelActiveDeactive(m_UIButtonMessage.m_HighScorePanel, currentObj);
+            PanelActiveDeactive(m_PanelManager.m_HighScorePanel, currentObj);
 			
-            setButtonTarget(m_UIButtonMessage.m_HighScorePanel);
+            setButtonTarget(m_PanelManager.m_HighScorePanel);
         }
     }
 
@@ -1017,9 +1017,9 @@ public class InGameMenu : MonoBehaviour
 
         currentObj = m_YouWantToQuit;
 
-        PanelActiveDeactive(m_UIButtonMessage.m_MainMenuPanel, currentObj);
+        PanelActiveDeactive(m_PanelManager.m_MainMenuPanel, currentObj);
         
-        setButtonTarget(m_UIButtonMessage.m_MainMenuPanel);
+        setButtonTarget(m_PanelManager.m_MainMenuPanel);
     }
 
     void ActivateLevel1SkyBox()
@@ -1072,8 +1072,8 @@ public class InGameMenu : MonoBehaviour
         EnemyManager.m_EnemiesDestroyed = 0;
 
         currentObj = m_YouWon;
-        PanelActiveDeactive(m_UIButtonMessage.m_Buy, currentObj);
-        setButtonTarget(m_UIButtonMessage.m_Buy);
+        PanelActiveDeactive(m_PanelManager.m_Buy, currentObj);
+        setButtonTarget(m_PanelManager.m_Buy);
     }
     public void OnHangerClickedFromYouLost()
     {
@@ -1082,8 +1082,8 @@ public class InGameMenu : MonoBehaviour
         Application.LoadLevel(m_NameOfLevelToLoad);
         EnemyManager.m_EnemiesDestroyed = 0;
         currentObj = m_YouLost;
-        PanelActiveDeactive(m_UIButtonMessage.m_Buy, currentObj);
-        setButtonTarget(m_UIButtonMessage.m_Buy);
+        PanelActiveDeactive(m_PanelManager.m_Buy, currentObj);
+        setButtonTarget(m_PanelManager.m_Buy);
     }
 
     /// <summary>
