@@ -48,7 +48,7 @@ public class Enemy : MonoBehaviour
 	void FixedUpdate(){
 		// Moves a small fraction of the remaining distance each step, so the approach slows as it
 		// nears the point.
-		transform.position = Vector3.Slerp(transform.position, new Vector3( m_RandomTargetPos.x, m_RandomTargetPos.y, m_RandomTargetPos.z), 0.3f * Time.deltaTime);
+		transform.position = Vector3.Slerp(transform.position, m_RandomTargetPos, 0.3f * Time.deltaTime);
 		// Time.time grows, so the blend factor reaches 1 after 100 seconds and the rotation then
 		// matches the target.
 		transform.rotation = Quaternion.Lerp(transform.rotation, m_Target.transform.rotation, Time.time * m_SpeedOfRotation);
@@ -70,7 +70,7 @@ public class Enemy : MonoBehaviour
 			clone.angularVelocity = rigidbody.angularVelocity;
 		}
 		// Stop emitted particles in any children
-		ParticleEmitter emitter = (ParticleEmitter)gameObject.GetComponentInChildren<ParticleEmitter>();
+		ParticleEmitter emitter = gameObject.GetComponentInChildren<ParticleEmitter>();
 		if (emitter != null)
 		{
 			emitter.emit = false;

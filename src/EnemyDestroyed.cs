@@ -13,7 +13,7 @@ public class EnemyDestroyed : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		m_EnemyManager = GameObject.FindGameObjectWithTag("EnemyManager").GetComponent<EnemyManager>() as EnemyManager ;
+		m_EnemyManager = GameObject.FindGameObjectWithTag("EnemyManager").GetComponent<EnemyManager>() ;
 		InGameMenu.m_ResettingEnemies = false;
 	}
 	public void SetNumberOfEnemyDestroyed(int a_NumberOfEnemyDestroyed)

@@ -223,7 +223,7 @@ public class EnemyFormation : MonoBehaviour
 		m_Locked = false;
 		// The fraction of the remaining distance scales with the frame time, so the ship eases in
 		// and slows as it nears the point.
-		transform.position = Vector3.Slerp(transform.position, new Vector3(m_RandomTargetPos.x,m_RandomTargetPos.y,m_RandomTargetPos.z), LerpToTransform * Time.deltaTime);
+		transform.position = Vector3.Slerp(transform.position, m_RandomTargetPos, LerpToTransform * Time.deltaTime);
 		// Time.time grows without bound, so after about 100 s the factor reaches 1 and the
 		// rotation snaps to the target's.
 		transform.rotation = Quaternion.Lerp(transform.rotation,m_Target.transform.rotation,Time.time*m_SpeedOfRotation);

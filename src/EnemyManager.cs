@@ -1085,8 +1085,7 @@ public class EnemyManager : MonoBehaviour
 	
 	private Vector2 RandomSpawnPositionX()
 	{
-		Vector2 RandomPosition = new Vector2(Random.Range(-10, 10), transform.position.y);
-		return RandomPosition;
+		return new Vector2(Random.Range(-10, 10), transform.position.y);
 	}
 	
 	public void EnemyMobToSpawn()
@@ -1124,9 +1123,7 @@ public class EnemyManager : MonoBehaviour
 	{
 		StartCoroutine(WaitForSpawn(m_WaitingTimeToSpawn));
 		
-		int StageToSpawn;
-		StageToSpawn = a_StageToSpawn;
-		switch(StageToSpawn)
+		switch(a_StageToSpawn)
 		{
 			case 1:
 				EnemyMobToSpawnTimeStageBased(1);
@@ -1155,11 +1152,7 @@ public class EnemyManager : MonoBehaviour
 	{
 		StartCoroutine(WaitForSpawn(m_WaitingTimeToSpawn));
 		
-		int Rand;
-		
-		Rand = a_WaveToSpawn;
-		
-		switch(Rand)
+		switch(a_WaveToSpawn)
 		{
 			case 1:
 				EnemyMobSpawn(EnemyMob.EnemyMob1);
@@ -1197,11 +1190,8 @@ public class EnemyManager : MonoBehaviour
 	//v1
 	public void EnemyMobToSpawnTimeWaveBasedv1(int a_IndexToSpawn)
 	{
-		int IndexToSpawn;
-		
-		IndexToSpawn = a_IndexToSpawn;
 		StartCoroutine(WaitForSpawn(m_WaitingTimeToSpawn));
-		switch(IndexToSpawn)
+		switch(a_IndexToSpawn)
 		{
 			case 1:
 			{

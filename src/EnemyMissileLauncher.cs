@@ -52,7 +52,7 @@ public class EnemyMissileLauncher : MonoBehaviour {
 		go.rigidbody.velocity = transform.TransformDirection(new Vector3(0.0f, 0.0f,  m_SpeedOfMovingBullet * Time.fixedDeltaTime));
 		go.transform.position = transform.position;
 		// The launcher's name is passed to the rocket's Missile component.
-		go.gameObject.GetComponentInChildren<Missile>().SetName(m_NameOfenemy);
+		go.GetComponentInChildren<Missile>().SetName(m_NameOfenemy);
 	}
 	
 }

@@ -78,8 +78,7 @@ public class GuiResolutionIndependant : MonoBehaviour
 			                       _ScreenRect.width,_ScreenRect.height);
 			
 			
-			guiTexture.pixelInset = new Rect(_ScreenRect.x,_ScreenRect.y,
-			                                 _ScreenRect.width,_ScreenRect.height);
+			guiTexture.pixelInset = _ScreenRect;
 		}
 		
 	}

@@ -47,7 +47,7 @@ public class HandlingInterrupt : MonoBehaviour
 	/// </summary>
 	void OnApplicationPause (bool paused)
 	{
-		currentObj = m_InGameMenu.GetComponent<InGameMenu>().currentObj;
+		currentObj = m_InGameMenu.currentObj;
 
 		// Nothing is done while the device-back or control screen is open.
 		if(paused && !InGameMenu.m_InsideDeviceBack && !InGameMenu.m_InsideControlScreen)

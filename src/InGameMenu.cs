@@ -967,7 +967,7 @@ public class InGameMenu : MonoBehaviour
                 
                 // The leaderboard post follows the local save, so a failed post does not affect
                 // the stored high score.
-                C_PlayPhone.postLeaderboardScore(1805, GUIManager.GetScore());
+                C_PlayPhone.postLeaderboardScore(GUIManager.GetScore());
             }
             else
             {
@@ -1092,7 +1092,7 @@ public class InGameMenu : MonoBehaviour
     /// </summary>
     public void setButtonTarget(GameObject gObj)
     {
-        UIButtonMessage[] buttonMessageArray = gObj.gameObject.GetComponentsInChildren<UIButtonMessage>();
+        UIButtonMessage[] buttonMessageArray = gObj.GetComponentsInChildren<UIButtonMessage>();
         foreach (UIButtonMessage buttonMessage in buttonMessageArray)
             buttonMessage.target = gameObject;
     }

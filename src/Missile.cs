@@ -47,8 +47,8 @@ public class Missile : MonoBehaviour {
 		
 		EnemyProperties enemyProperties = GameObject.FindGameObjectWithTag ("EnemyProperties").GetComponentInChildren<EnemyProperties>();
 		
-		if( explosionGO.gameObject.GetComponentInChildren<ExplosionAdvancedEnemy>() != null ) {
-			explosionGO.gameObject.GetComponentInChildren<ExplosionAdvancedEnemy>().SetName(GetName());
+		if( explosionGO.GetComponentInChildren<ExplosionAdvancedEnemy>() != null ) {
+			explosionGO.GetComponentInChildren<ExplosionAdvancedEnemy>().SetName(GetName());
 		}
 		
 		Kill ();
@@ -63,7 +63,7 @@ public class Missile : MonoBehaviour {
 		transform.DetachChildren();
 		
 		foreach( GameObject go in m_Child ){
-			Destroy(go.gameObject);
+			Destroy(go);
 		}
 		
 		Destroy(gameObject);

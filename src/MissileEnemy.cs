@@ -51,8 +51,8 @@ public class MissileEnemy : MonoBehaviour {
 		
 		// The name is passed only if the explosion prefab has an ExplosionAdvancedEnemy somewhere
 		// in its hierarchy.
-		if( explosionGO.gameObject.GetComponentInChildren<ExplosionAdvancedEnemy>() != null ) {
-			explosionGO.gameObject.GetComponentInChildren<ExplosionAdvancedEnemy>().SetName(GetName());
+		if( explosionGO.GetComponentInChildren<ExplosionAdvancedEnemy>() != null ) {
+			explosionGO.GetComponentInChildren<ExplosionAdvancedEnemy>().SetName(GetName());
 		}
 		
 		Kill ();

@@ -59,8 +59,8 @@ public class MissileOld : MonoBehaviour {
 		
 		EnemyProperties enemyProperties = GameObject.FindGameObjectWithTag ("EnemyProperties").GetComponentInChildren<EnemyProperties>();
 
-		if( explosionGO.gameObject.GetComponentInChildren<ExplosionAdvancedEnemy>() != null ) {
-			explosionGO.gameObject.GetComponentInChildren<ExplosionAdvancedEnemy>().SetName(GetName());
+		if( explosionGO.GetComponentInChildren<ExplosionAdvancedEnemy>() != null ) {
+			explosionGO.GetComponentInChildren<ExplosionAdvancedEnemy>().SetName(GetName());
 		}
 		
 		Kill ();

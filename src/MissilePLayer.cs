@@ -53,7 +53,7 @@ public class MissilePLayer : MonoBehaviour {
 		transform.DetachChildren();
 		
 		foreach( GameObject go in m_Child ){
-			Destroy(go.gameObject);
+			Destroy(go);
 		}
 
 		Destroy(gameObject);

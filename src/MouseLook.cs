@@ -109,9 +109,7 @@ public class MouseLook : MonoBehaviour {
 	}
 	
 	public Vector2 GetInput(){
-		Vector2 tempVector2 = new Vector2(inputX, inputY);
-		
-		return tempVector2;
+		return new Vector2(inputX, inputY);
 	}
 	
 	public enum RotationAxes
