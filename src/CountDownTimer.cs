@@ -116,7 +116,7 @@ public class CountDownTimer : MonoBehaviour {
 				
 				case Counter.TimesUp:				/// Game state is win/ lose
 				/// this is a test
-				if( GUIManager.GetLevel() == 5 && GUIManager.GetStage() == 2){
+				if( GUIManager.GetLevel() == Strings.LEVEL_5 && GUIManager.GetStage() == 2){
 					Debug.Log("INSIDE GAMEOVER");
 				}
 				// Reduces the clock to a value below TimerDivisor; the result is not read
@@ -163,7 +163,7 @@ public class CountDownTimer : MonoBehaviour {
 						}
 					}
 				} else {
-					if( GUIManager.GetLevel() <= 5){
+					if( GUIManager.GetLevel() <= Strings.LEVEL_5){
 						EnemyManager.m_ChangeStage = true;
 						// Only the first pass while no win or lose screen is showing logs, saves
 						// and sets the state; later passes only set LEVELCLEAREDON.

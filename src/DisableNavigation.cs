@@ -12,7 +12,7 @@ public class DisableNavigation : MonoBehaviour {
 	void Update () {
 		// Any of these conditions hides the navigation objects; when none holds they are shown
 		// again every frame.
-		if( Pause.GetPause() || GUIManager.GetLevel() > 5 || 
+		if( Pause.GetPause() || GUIManager.GetLevel() > Strings.LEVEL_5 || 
 			m_GamePlayManager.GetGameInfoScreenActive() ||
 			m_GamePlayManager.GetGameWinLoseScreenActive() ||
 			m_GamePlayManager.GetLevelObjective()){

@@ -27,7 +27,7 @@ public class EnemyDestroyed : MonoBehaviour {
 	}
 	public void Update()
 	{
-		if(m_EnemyManager.m_NumberOfLevel > 5)
+		if(m_EnemyManager.m_NumberOfLevel > Strings.LEVEL_5)
 		{
 			DisableMe();
 		}

@@ -80,7 +80,7 @@ public class EnemyFormation : MonoBehaviour
 		m_RegionToTarget = GameObject.Find("Region").GetComponent(typeof(RegionToTarget)) as RegionToTarget; 
 		// The MotherShip holds a fixed spot at (0, 0, 15); every other type picks a random point
 		// in the region at the depth of "target".
-		if(m_NameOfenemy != "MotherShip")
+		if(m_NameOfenemy != Strings.ENEMY_NAME_MOTHERSHIP)
 		{
 			// The region is sampled twice, so x and y can come from two different random points.
 			m_RandomTargetPos = new Vector3(m_RegionToTarget.RandomTargetRangeRegion().x ,m_RegionToTarget.RandomTargetRangeRegion().y,m_Target.transform.position.z) ;
@@ -102,20 +102,20 @@ public class EnemyFormation : MonoBehaviour
 		// This must run before SettingProperties, which writes through m_EnemyProperties.
 		m_EnemyProperties = GameObject.FindGameObjectWithTag("EnemyProperties").GetComponentInChildren(typeof(EnemyProperties)) as EnemyProperties;
 
-		if(m_NameOfenemy == "Fighter")
+		if(m_NameOfenemy == Strings.ENEMY_NAME_FIGHTER)
 		{
 			SettingProperties(0);
 			gameObject.renderer.material.SetColor("_Color",Color.yellow);
-		}else if(m_NameOfenemy == "Bomber"){
+		}else if(m_NameOfenemy == Strings.ENEMY_NAME_BOMBER){
 			SettingProperties(1);
 			gameObject.renderer.material.SetColor("_Color",Color.red);
-		}else if(m_NameOfenemy == "HeavyBomber"){
+		}else if(m_NameOfenemy == Strings.ENEMY_NAME_HEAVYBOMBER){
 			SettingProperties(2);
-		}else if(m_NameOfenemy == "BattleShip"){
+		}else if(m_NameOfenemy == Strings.ENEMY_NAME_BATTLESHIP){
 			SettingProperties(4);
-		}else if(m_NameOfenemy == "MotherShip"){
+		}else if(m_NameOfenemy == Strings.ENEMY_NAME_MOTHERSHIP){
 			SettingProperties(5);
-		}else if(m_NameOfenemy == "ShieldBreakers"){
+		}else if(m_NameOfenemy == Strings.ENEMY_NAME_SHIELDBREAKERS){
 			SettingProperties(3);
 		}
 		// Reads whatever SettingProperties last chose. An unknown name keeps the previous values
@@ -126,16 +126,16 @@ public class EnemyFormation : MonoBehaviour
 
 		// This sets the shared delay on EnemyManager, so the last enemy to start decides it for
 		// all of them. Levels outside 1 to 5 leave it unchanged.
-		if(GUIManager.GetLevel()==1)
+		if(GUIManager.GetLevel()==Strings.LEVEL_1)
 		{
 		EnemyManager._delay =4;
-		}else if(GUIManager.GetLevel()==2){
+		}else if(GUIManager.GetLevel()==Strings.LEVEL_2){
 		EnemyManager._delay =3;
-		}else if(GUIManager.GetLevel()==3){
+		}else if(GUIManager.GetLevel()==Strings.LEVEL_3){
 		EnemyManager._delay =3;
-		}else if(GUIManager.GetLevel()==4){
+		}else if(GUIManager.GetLevel()==Strings.LEVEL_4){
 		EnemyManager._delay =2;
-		}else if(GUIManager.GetLevel()==5){
+		}else if(GUIManager.GetLevel()==Strings.LEVEL_5){
 		EnemyManager._delay =2;
 		}
 	}
@@ -264,7 +264,7 @@ public class EnemyFormation : MonoBehaviour
 		m_Counter++;
 		if(m_Counter >=400){
 			m_Counter=0;
-			if(m_NameOfenemy != "MotherShip")
+			if(m_NameOfenemy != Strings.ENEMY_NAME_MOTHERSHIP)
 			{
 			Debug.Log("DOTA");
 			StartCoroutine(WaitForNewTarget(m_WaitingTimeForNewTarget));

@@ -205,7 +205,7 @@ public class EnemyManager : MonoBehaviour
 		
 		// This condition can only turn m_ChangeLevel off in the same frame the line above turned
 		// it on.
-		if(GUIManager.GetLevel() > 1 && GUIManager.GetLevel() <= 5 && GUIManager.GetStage() == 1 && m_ChangeLevel)
+		if(GUIManager.GetLevel() > Strings.LEVEL_1 && GUIManager.GetLevel() <= Strings.LEVEL_5 && GUIManager.GetStage() == 1 && m_ChangeLevel)
 		{
 			m_ChangeLevel = false;
 		}
@@ -298,7 +298,7 @@ public class EnemyManager : MonoBehaviour
 			
 			// Waves only spawn while level is at most 5 and the current wave is below the limit;
 			// once the limit is reached, flow moves to the stage-cleared branch.
-			if(m_NumberOfLevel <= 5 && m_NumberOfWave < m_WaveLimit){
+			if(m_NumberOfLevel <= Strings.LEVEL_5 && m_NumberOfWave < m_WaveLimit){
 				
 				if(m_NumberOfStage >= m_NumberOfStagePerLevel+1)
 				{							
@@ -361,12 +361,12 @@ public class EnemyManager : MonoBehaviour
 			{
 				// Level 5 stage 2 is treated as the end of the game: progress is saved as level 1
 				// stage 1 and both static counters reset before returning.
-				if(GUIManager.GetLevel() == 5 && GUIManager.GetStage() == 2)
+				if(GUIManager.GetLevel() == Strings.LEVEL_5 && GUIManager.GetStage() == 2)
 				{
 					Debug.Log("INSIDE GAMEOVER");
 					GamePlayManager.SetGameState(GamePlayManager.GameStates.GAMEOVER);
 							
-					SavingGameProgressionManager._instance.SaveGameProgression(1, 
+					SavingGameProgressionManager._instance.SaveGameProgression(Strings.LEVEL_1, 
 																1,
 																GameManager.GetSoundEnabled(), 
 																GameManager.GetSensitivity(), 
@@ -471,23 +471,23 @@ public class EnemyManager : MonoBehaviour
 	{
 		switch(a_Level)
 		{
-			case 1:
+			case Strings.LEVEL_1:
 				Level1WaveLimits(a_Stage);
 			break;
 			
-			case 2:
+			case Strings.LEVEL_2:
 				Level2WaveLimits(a_Stage);
 			break;
 			
-			case 3:
+			case Strings.LEVEL_3:
 				Level3WaveLimits(a_Stage);
 			break;
 			
-			case 4:
+			case Strings.LEVEL_4:
 				Level4WaveLimits(a_Stage);
 			break;
 			
-			case 5:
+			case Strings.LEVEL_5:
 				Level5WaveLimits(a_Stage);
 			break;
 		}
@@ -824,23 +824,23 @@ public class EnemyManager : MonoBehaviour
 	{
 		switch (a_Level)
 		{
-			case 1:
+			case Strings.LEVEL_1:
 				Level1EnemyMobSpawnRate(a_Stage);
 			break;
 				
-			case 2:
+			case Strings.LEVEL_2:
 				Level2EnemyMobSpawnRate(a_Stage);
 			break;
 			
-			case 3:
+			case Strings.LEVEL_3:
 				Level3EnemyMobSpawnRate(a_Stage);
 			break;
 			
-			case 4:
+			case Strings.LEVEL_4:
 				Level4EnemyMobSpawnRate(a_Stage);
 			break;
 			
-			case 5:
+			case Strings.LEVEL_5:
 				Level5EnemyMobSpawnRate(a_Stage);
 			break;
 		}

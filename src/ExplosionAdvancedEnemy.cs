@@ -26,23 +26,23 @@ public class ExplosionAdvancedEnemy : MonoBehaviour {
 		ExplosionAdvancedEnemy _ExplosionAdvancedEnemy  = GameObject.FindGameObjectWithTag("ExplosionAdvanced").GetComponent<ExplosionAdvancedEnemy>();		 
 		
 		// An unlisted name leaves whatever damage EnemyProperties already held.
-		if (m_EnemyName == "Fighter") {
+		if (m_EnemyName == Strings.ENEMY_NAME_FIGHTER) {
 			//Set the damage from each enemy in the ".Set method" 
 			m_EnemyProperties.SetDamage(0);
 		}
-		else if (m_EnemyName == "Bomber") {
+		else if (m_EnemyName == Strings.ENEMY_NAME_BOMBER) {
 			m_EnemyProperties.SetDamage(1);
 		}
-		else if (m_EnemyName == "HeavyBomber") {		
+		else if (m_EnemyName == Strings.ENEMY_NAME_HEAVYBOMBER) {		
 			m_EnemyProperties.SetDamage(2);
 		}
-		else if (m_EnemyName == "BattleShip") {
+		else if (m_EnemyName == Strings.ENEMY_NAME_BATTLESHIP) {
 			m_EnemyProperties.SetDamage(3);
 		}
-		else if (m_EnemyName == "MotherShip") {
+		else if (m_EnemyName == Strings.ENEMY_NAME_MOTHERSHIP) {
 			m_EnemyProperties.SetDamage(4);
 		}
-		else if (m_EnemyName == "ShieldBreakers") {
+		else if (m_EnemyName == Strings.ENEMY_NAME_SHIELDBREAKERS) {
 			m_EnemyProperties.SetDamage(5);
 		}
 		

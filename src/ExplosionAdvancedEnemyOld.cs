@@ -34,22 +34,22 @@ public class ExplosionAdvancedEnemyOld : MonoBehaviour {
 		// by ExplosionAdvancedEnemy.
 		switch(m_EnemyName) 
 		{
-				case "Fighter":
+				case Strings.ENEMY_NAME_FIGHTER:
 	           		m_EnemyProperties.SetDamage(0);
 	           		break;
-				case "Bomber":
+				case Strings.ENEMY_NAME_BOMBER:
 	           		m_EnemyProperties.SetDamage(1);
 	           		break;
-				case "HeavyBomber":
+				case Strings.ENEMY_NAME_HEAVYBOMBER:
 	           		m_EnemyProperties.SetDamage(2);
 	           		break;
-				case "BattleShip":
+				case Strings.ENEMY_NAME_BATTLESHIP:
 	           		m_EnemyProperties.SetDamage(4);
 	           		break;
-				case "MotherShip":
+				case Strings.ENEMY_NAME_MOTHERSHIP:
 	           		m_EnemyProperties.SetDamage(5);
 	           		break;
-				case "ShieldBreakers":
+				case Strings.ENEMY_NAME_SHIELDBREAKERS:
 	           		m_EnemyProperties.SetDamage(3);
 	           		break;
 		}

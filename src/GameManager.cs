@@ -173,7 +173,7 @@ public class GameManager : MonoBehaviour
 		}
 		else
 		{
-			_tempLevel=1;
+			_tempLevel=Strings.LEVEL_1;
 			PlayerPrefs.SetInt("LevelAt",_tempLevel);
 		}
 		
@@ -391,12 +391,12 @@ public class GameManager : MonoBehaviour
 	{
 		// The camera is looked up by tag every frame, so each scene must have a camera with the
 		// expected tag.
-		if(Application.loadedLevelName=="GameLevel")
+		if(Application.loadedLevelName==Strings.LEVEL_NAME_GAME)
 		{
 			m_Cam=GameObject.FindGameObjectWithTag("MainCamera").camera;
 
 		}
-		else if(Application.loadedLevelName=="Manager")
+		else if(Application.loadedLevelName==Strings.LEVEL_NAME_MANAGER)
 		{
 			m_Cam=GameObject.FindGameObjectWithTag("ManagerMainCamera").camera;
 
@@ -422,9 +422,9 @@ public class GameManager : MonoBehaviour
 		{
 			// Because of the ||, this condition is true for every scene name; only the inner
 			// Manager check narrows it.
-			if(Application.loadedLevelName!="GameLevel"||Application.loadedLevelName!="Loadingscreen")
+			if(Application.loadedLevelName!=Strings.LEVEL_NAME_GAME||Application.loadedLevelName!=Strings.LEVEL_NAME_LOADING)
 			{
-				if(Application.loadedLevelName=="Manager")
+				if(Application.loadedLevelName==Strings.LEVEL_NAME_MANAGER)
 				{
 					Debug.Log("m_ActivateExitDeviceBack ::::::::::::::"+m_ActivateExitDeviceBack);
 					

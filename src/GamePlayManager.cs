@@ -228,9 +228,9 @@ public class GamePlayManager : MonoBehaviour {
 
 		// Level 5 stage 2 resets the GUI to level 1 stage 1, but _tempLevel and _tempStage keep
 		// their values for the skybox and objective below.
-		if(_tempLevel == 5 && _tempStage == 2)
+		if(_tempLevel == Strings.LEVEL_5 && _tempStage == 2)
 		{
-			GUIManager.SetLevel(1);
+			GUIManager.SetLevel(Strings.LEVEL_1);
 			GUIManager.SetStage(1);
 		}
 		else
@@ -860,31 +860,31 @@ public class GamePlayManager : MonoBehaviour {
 		// with no default case.
 		switch (a_NumberOfLevel) 
 		{
-		case 1:
+		case Strings.LEVEL_1:
 			{
 				SkyBoxMaterial(Skybox.LEVEL1SKYBOXMATERIAL);
 			}
 			break;
 			
-		case 2:
+		case Strings.LEVEL_2:
 			{
 				SkyBoxMaterial(Skybox.LEVEL2SKYBOXMATERIAL);
 			}
 			break;
 			
-		case 3:
+		case Strings.LEVEL_3:
 			{
 				SkyBoxMaterial(Skybox.LEVEL3SKYBOXMATERIAL);
 			}
 			break;
 			
-		case 4:
+		case Strings.LEVEL_4:
 			{
 				SkyBoxMaterial(Skybox.LEVEL4SKYBOXMATERIAL);
 			}
 			break;
 			
-		case 5:
+		case Strings.LEVEL_5:
 			{
 				SkyBoxMaterial(Skybox.LEVEL5SKYBOXMATERIAL);
 			}

@@ -138,7 +138,7 @@ public class InGameMenu : MonoBehaviour
         {
             YesClicked();
         }
-        if (GUIManager.GetLevel() > 5)
+        if (GUIManager.GetLevel() > Strings.LEVEL_5)
         {
             m_PanelScreen.SetActiveRecursively(false);
         }
@@ -508,7 +508,7 @@ public class InGameMenu : MonoBehaviour
         if (CountDownTimer.m_ActivateChangeLevel)
         {
             CountDownTimer.m_ActivateChangeLevel = false;
-            if (GUIManager.GetLevel() < 5)
+            if (GUIManager.GetLevel() < Strings.LEVEL_5)
             {
 				int nextLevel = GamePlayManager.ChangeLevel();
 				GUIManager.SetLevel(nextLevel);
@@ -578,7 +578,7 @@ public class InGameMenu : MonoBehaviour
         {
 			_ChangeLevel = false;
             CountDownTimer.m_ActivateChangeLevel = false;
-            if (GUIManager.GetLevel() < 5)
+            if (GUIManager.GetLevel() < Strings.LEVEL_5)
             {
 			    int nextLevel = GamePlayManager.ChangeLevel();
 				// Example: a saved level 2 becomes 3 whatever value ChangeLevel returns.
