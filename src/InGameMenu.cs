@@ -32,7 +32,7 @@ public class InGameMenu : MonoBehaviour
     private List<Scores> highscore;
     private string score = string.Empty;
 
-    public static string name = "player";
+    public static string m_PlayerName = "player";
 
     public GamePlayManager m_GamePlayManager;
 	public GameObject m_ActivateGuiManager = null;
@@ -912,12 +912,12 @@ public class InGameMenu : MonoBehaviour
     void SubmitName()
     {
         EnemyManager.m_EnemiesDestroyed = 0;
-        name = UIInput.m_Name;
+        m_PlayerName = UIInput.m_Name;
         // This null check guards only the log line. A null name reaches the comparisons below,
         // where == with null is still valid.
-        if (name != null)
-        Debug.Log(" :::::::::::::::::::::: name.Length :::::::::::::: "+name.Length);
-        if (name != string.Empty && name != " " && GUIManager.GetScore() != 0)
+        if (m_PlayerName != null)
+        Debug.Log(" :::::::::::::::::::::: m_PlayerName.Length :::::::::::::: "+m_PlayerName.Length);
+        if (m_PlayerName != string.Empty && m_PlayerName != " " && GUIManager.GetScore() != 0)
         {
               m_BadWordEntered = false;
              // A name is rejected only if it exactly matches the second entry of a dataPairs row.
@@ -925,7 +925,7 @@ public class InGameMenu : MonoBehaviour
              // leaves the input panel open.
              for (int i = 0; i < m_ReadbadWords.dataPairs.Length; i++)
              {
-                 if (name == m_ReadbadWords.dataPairs[i][1])
+                 if (m_PlayerName == m_ReadbadWords.dataPairs[i][1])
                  {
                      m_BadWordEntered = true;
                      m_EnableLabelAlertBadWords.SetActive(true);
@@ -938,7 +938,7 @@ public class InGameMenu : MonoBehaviour
             {
                 Application.LoadLevel(m_NameOfLevelToLoad);
 				
-                HighScoreManager._instance.SaveHighScore(name, GUIManager.GetScore());
+                HighScoreManager._instance.SaveHighScore(m_PlayerName, GUIManager.GetScore());
                 MenuControllerHighScoreSCreen.highscore = HighScoreManager._instance.GetHighScore();
                 highscore = HighScoreManager._instance.GetHighScore();
 				
@@ -976,7 +976,7 @@ public class InGameMenu : MonoBehaviour
                 m_BadWordEntered = false;
             }
         }
-        else if (GUIManager.GetScore() != 0 && (name == string.Empty || name == " "))
+        else if (GUIManager.GetScore() != 0 && (m_PlayerName == string.Empty || m_PlayerName == " "))
         {
             m_Input.SetActive(true);
             m_EnableLabel.SetActive(true);
