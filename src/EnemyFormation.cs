@@ -438,7 +438,7 @@ public class EnemyFormation : MonoBehaviour
 		m_Hit = Player.GetAlert();
 		Vector3 viewportPos = m_camera.WorldToViewportPoint(gameObject.transform.position);
 
-		// IsVisibleFrom is not part of UnityEngine; it is defined outside these files.
+		// IsVisibleFrom is not part of UnityEngine; RendererExtensions adds it.
 		if(!gameObject.renderer.IsVisibleFrom(m_camera))
 		{
 
